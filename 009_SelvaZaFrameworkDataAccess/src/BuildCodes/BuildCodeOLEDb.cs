@@ -1,0 +1,85 @@
+using System;
+using System.Data.SqlClient;
+using SelvaZa.Framework.DataAccess.DAL;
+using System.Data.OleDb;
+using SelvaZa.Framework.DataAccess.BLL;
+
+namespace SelvaZa.Framework.DataAccess.BuildCodes
+{
+    /// <summary>
+    /// Maps OLE DB column type names to C# type names for code generation.
+    /// </summary>
+    public class BuildCodeOleDb : BuildCode
+    {
+        public BuildCodeOleDb(DalBase dal) : base(dal) { }
+
+        public BuildCodeOleDb(BLLBase bll) : base(bll) { }
+
+        /// <summary>
+        /// 根据数据库类型对应变量类型(数据库数据类型小写)，返回并C#语言的变量类型
+        /// </summary>
+        protected override string GetCSharpDataTypeString(string dbDataType)
+        {
+
+            string result;
+            // The name is lower-cased before matching, so case does not matter. A null name
+            // throws.
+            switch (dbDataType.ToLower())
+            {
+                case "tinyint":
+                case "int":
+                case "integer":
+                    result = "int";
+                    break;
+                case "smallint":
+                    // smallint is mapped to the unsigned type uint.
+                    result = "uint";
+                    break;
+                case "bigint":
+                    result = "long";
+                    break;
+
+                case "boolean":
+                case "bit":
+                    result = "bool";
+                    break;
+                case "uniqueidentifier":
+                    result = "Guid";
+                    break;
+
+                case "smalldatetime":
+                case "datetime":
+                case "date":
+                    result = "DateTime";
+                    break;
+                case "decimal":
+                case "money":
+                case "numeric":
+                case "smallmoney":
+                    result = "decimal";
+                    break;
+
+                case "float":
+                case "real":
+                    result = "double";
+                    break;
+
+
+                case "varchar":
+                case "nvarchar":
+                case "char":
+                case "text":
+                // An empty type name yields string. Any name not listed yields object.
+                case "":
+                    result = "string";
+                    break;
+                default:
+                    result = "object";
+                    break;
+            }
+
+            return result;
+
+        }
+    }
+}

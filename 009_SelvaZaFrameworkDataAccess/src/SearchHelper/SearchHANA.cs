@@ -1,0 +1,19 @@
+using SelvaZa.Framework.Common.Models;
+
+namespace SelvaZa.Framework.DataAccess.SearchHelper
+{
+    internal class SearchHANA : ISearch
+    {
+        /// <summary>
+        /// 根据当前SearchHANA类，返回一个克隆类
+        /// </summary>
+        public override ISearch Clone()
+        {
+            // The clone keeps the concrete type. CloneISearch copies this instance's state into
+            // the new object.
+            SearchHANA obj = new SearchHANA();
+            CloneISearch(obj);
+            return obj;
+        }
+    }
+}
