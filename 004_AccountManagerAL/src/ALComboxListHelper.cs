@@ -55,8 +55,8 @@ namespace AccountManager.AL
                 // conditions.
                 CommonSearch.AddGroup();
 
-                // Types marked AllCategory are included for every specific category.
-                CommonSearch.And("Category").In((int)typeCategory, (int)EnConsumeTypeCategory.AllCategory);
+                // Types marked GongGong are included for every specific category.
+                CommonSearch.And("Category").In((int)typeCategory, (int)EnConsumeTypeCategory.GongGong);
             }
 
             CommonSearch.OrderByDesc("UseCount")

@@ -26,6 +26,13 @@ namespace AccountManager.AL
 
         public void ImportDefaultData()
         {
+            // 默认数据: 随本程序集发布的 DefaultData.sql, 以当前操作员 Id 作参数执行
+            CommonSearch.Clear();
+            using (var reader = new System.IO.StreamReader(typeof(ALDataManager).Assembly.GetManifestResourceStream("AccountManager.AL.DefaultData.sql")))
+            {
+                CommonSearch.WhereText.Append(reader.ReadToEnd());
+            }
+            CommonSearch.ParamDict.Add(CommonSearch.ParamSignStr + "OperatorId", Runtime.LoginInfo.OperatorId);
             DA.ExecuteBySQL(CommonSearch);
         }
     }

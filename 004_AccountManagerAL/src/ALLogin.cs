@@ -22,7 +22,8 @@ namespace AccountManager.AL
                     LoginName = opModel.LoginName,
                     LoginTime = GetNowTime(),
                     Name = opModel.Name,
-                    OperatorId = opModel.Id
+                    OperatorId = opModel.Id,
+                    IsManager = string.IsNullOrEmpty(opModel.OperatorId)
                 });
                 return true;
             }

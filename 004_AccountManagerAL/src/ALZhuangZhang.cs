@@ -112,7 +112,7 @@ namespace AccountManager.AL
                 outConsume.ConsumeDate = GetNowTime();
                 outConsume.AddTime = GetNowTime();
                 outConsume.LastTime = GetNowTime();
-                outConsume.BalanceTypeId = (int)Enums.EnBalanceType.ZhuanZhuangZhiChu;
+                outConsume.BalanceTypeId = (int)Enums.EnBalanceType.ZhuanZhangZhiChu;
                 outConsume.AccountId = model.OutAccountId;
                 outConsume.Amount = model.Amount * -1;
                 // Each record stores the balance after the transfer: Out balance 500 with Amount
@@ -128,7 +128,7 @@ namespace AccountManager.AL
                 outConsume.AccountId = model.InAccountId;
                 outConsume.Amount = model.Amount;
                 outConsume.Balance = inAccount.Balance;
-                outConsume.BalanceTypeId = (int)Enums.EnBalanceType.ZhuanZhuangShouRu;
+                outConsume.BalanceTypeId = (int)Enums.EnBalanceType.ZhuanZhangShouRu;
                 DA.Add(outConsume);
 
                 DA.TransCommit();

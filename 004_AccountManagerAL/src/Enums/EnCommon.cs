@@ -61,4 +61,19 @@ namespace AccountManager.AL.Enums
         /// </summary>
         ZhuanZhangShouRu,
     }
+
+    /// <summary>
+    /// 字典键类型(TDictionary.DictKey)
+    /// </summary>
+    public enum EnDictKeyType
+    {
+        /// <summary>
+        /// 收支类别
+        /// </summary>
+        ShouZhiLeiBie = 1,
+        /// <summary>
+        /// 账目类别
+        /// </summary>
+        ZhangMuLeiBie = 2
+    }
 }
