@@ -58,7 +58,7 @@ CREATE TABLE IF NOT EXISTS TConsume (
   Remark         VARCHAR(200)   NULL,
   ConsumeDate    DATETIME       NULL,
   IsCancel       TINYINT(1)     NOT NULL DEFAULT 0,
-  AddTime        DATETIME       NULL,
+  AddTime        DATETIME(3)    NULL,
   LastTime       DATETIME       NULL,
   OperatorId     VARCHAR(36)    NULL,
   PRIMARY KEY (Id)

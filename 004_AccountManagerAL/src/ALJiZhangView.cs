@@ -118,9 +118,8 @@ namespace AccountManager.AL
 
                 base.DA.Update(account, "Balance", "LastTime", "UseCount");
 
-                // This adds to whatever Balance the caller left on the model, so the stored value
-                // equals the new account balance only when the model arrives with zero.
-                model.Balance += account.Balance;
+                // The record stores the account balance after this entry.
+                model.Balance = account.Balance;
 
                 model.Id = base.GetGuid();
                 model.AddTime = base.GetNowTime();
