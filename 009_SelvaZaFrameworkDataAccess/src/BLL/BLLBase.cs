@@ -46,7 +46,7 @@ namespace SelvaZa.Framework.DataAccess.BLL
         {
             // The factory chooses the DAL type from the engine and opens nothing here. With the
             // parameterless constructor, _DAL stays null until a subclass sets it.
-            _DAL = DAL.DALFactory.CreateDal(dbType, connStr);
+            _DAL = DALFactory.CreateDal(dbType, connStr);
         }
 
         #endregion

@@ -68,6 +68,7 @@ namespace SelvaZa.Framework.DataAccess.BuildCodes
                 case "money":
                 case "numeric":
                 case "smallmoney":
+                case "number":
                     dataTypeStr = "decimal";
                     break;
                 case "float":
@@ -78,9 +79,15 @@ namespace SelvaZa.Framework.DataAccess.BuildCodes
                 case "nvarchar":
                 case "char":
                 case "text":
+                case "varchar2":
+                case "nvarchar2":
+                case "clob":
                 // A blank type name is treated as string.
                 case "":
                     dataTypeStr = "string";
+                    break;
+                case "blob":
+                    dataTypeStr = "byte[]";
                     break;
                 // Unlisted types map to object so generated code still compiles.
                 default:
