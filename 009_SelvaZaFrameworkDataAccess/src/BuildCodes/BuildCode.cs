@@ -23,6 +23,13 @@ namespace SelvaZa.Framework.DataAccess.BuildCodes {
         /// <returns></returns>
         protected abstract string GetCSharpDataTypeString(string dbDataType);
 
+        /// <summary>
+        /// 存储过程参数的架构集合名称(MySQL为"Procedure Parameters")
+        /// </summary>
+        protected virtual string ProcParamSchemaName {
+            get { return "ProcedureParameters"; }
+        }
+
 
         public BuildCode(SelvaZa.Framework.DataAccess.DAL.DalBase dal) {
             DALObj = dal;
@@ -47,9 +54,6 @@ namespace SelvaZa.Framework.DataAccess.BuildCodes {
             DataTable tableDt = null;
             //取数据库当前连接对象
             using (var conn = DALObj.DBHelper.CurrentConnection) {
-                // The connection string is reassigned before opening, so the connection can be
-                // reopened after an earlier using block has disposed it.
-                conn.ConnectionString = _ConnectString;
                 conn.Open();
                 //取得数据库表和字段信息
                 DataTable tempDt = null;
@@ -198,10 +202,9 @@ namespace SelvaZa.Framework.DataAccess.BuildCodes {
             DataTable tableDt = null;
             using (var conn = DALObj.DBHelper.CurrentConnection) {
                 //取数据库当前连接对象
-                conn.ConnectionString = _ConnectString;
                 conn.Open();
 
-                tableDt = conn.GetSchema("ProcedureParameters");
+                tableDt = conn.GetSchema(ProcParamSchemaName);
                 tableDt.DefaultView.Sort = "Specific_Name";
                 DataTable orderTable = tableDt.DefaultView.ToTable();
 
@@ -213,14 +216,14 @@ namespace SelvaZa.Framework.DataAccess.BuildCodes {
                     if (procName.Equals(strSpecific_Name, StringComparison.CurrentCultureIgnoreCase)) {
                         ModelProcParam temp = new ModelProcParam();
                         string strParameter_Name = orderTable.Rows[intI]["Parameter_Name"].ToString();
-                        // Rows with an empty parameter name are skipped, since Remove(0, 1) below
-                        // would throw on an empty string.
+                        // Rows with an empty parameter name, such as a function's return value, are
+                        // skipped.
                         if (string.IsNullOrEmpty(strParameter_Name)) {
                             continue;
                         }
-                        // The first character is removed from each parameter name, e.g. "@UserId"
-                        // becomes "UserId".
-                        temp.ParamName = strParameter_Name.Remove(0, 1);
+                        // The parameter sign is removed from each parameter name, e.g. "@UserId"
+                        // becomes "UserId"; MySQL reports names without a sign.
+                        temp.ParamName = strParameter_Name.TrimStart('@', '?', ':');
                         temp.ParamDataType = orderTable.Rows[intI]["Data_Type"].ToString();
                         // The length is set only when the value converts to non-empty text; DBNull
                         // gives an empty string, so ParamLength keeps its default.
@@ -247,7 +250,6 @@ namespace SelvaZa.Framework.DataAccess.BuildCodes {
 
             //取数据库当前连接对象
             using (var conn = DALObj.DBHelper.CurrentConnection) {
-                conn.ConnectionString = _ConnectString;
                 conn.Open();
                 //取得数据库表和字段信息
                 DataTable tempDt = null;
@@ -404,6 +406,7 @@ namespace SelvaZa.Framework.DataAccess.BuildCodes {
             sbCodeStr.AppendLine("using System.Collections.Generic;");
             sbCodeStr.AppendLine("using System.Text;");
             sbCodeStr.AppendLine("using SelvaZa.Framework.Common.Models;");
+            sbCodeStr.AppendLine("using SelvaZa.Framework.Common.Models.ProcedureModel;");
             sbCodeStr.AppendLine();
             sbCodeStr.AppendLine("namespace {0}", strNamespace);
             sbCodeStr.AppendLine("{");

@@ -16,6 +16,14 @@ namespace SelvaZa.Framework.DataAccess.BuildCodes
         public BuildCodeMySql(BLLBase bll) : base(bll) { }
 
         /// <summary>
+        /// MySQL存储过程参数的架构集合名称
+        /// </summary>
+        protected override string ProcParamSchemaName
+        {
+            get { return "Procedure Parameters"; }
+        }
+
+        /// <summary>
         /// 根据数据库类型对应变量类型(数据库数据类型小写)，返回并C#语言的变量类型
         /// </summary>
         protected override string GetCSharpDataTypeString(string dbDataType)

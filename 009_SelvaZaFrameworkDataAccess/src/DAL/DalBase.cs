@@ -443,9 +443,9 @@ namespace SelvaZa.Framework.DataAccess.DAL
         public virtual object GetObjectByField<T>(string fieldName, string sqlWhere, Dictionary<string, object> dbParams)
             where T : ModelBase, new()
         {
-            // Takes the first row, with fieldName as both the sort order and the only selected
-            // column, and returns null when no row matches.
-            DataTable dt = this.GetDataTableTopCount<T>(1, sqlWhere, dbParams, fieldName, fieldName);
+            // Takes the first row, ordered by fieldName, the only selected column, and returns
+            // null when no row matches.
+            DataTable dt = this.GetDataTableTopCount<T>(1, sqlWhere, dbParams, " order by " + fieldName, fieldName);
             if (dt != null && dt.Rows.Count > 0)
             {
                 return dt.Rows[0][fieldName];
