@@ -677,15 +677,14 @@ namespace SelvaZa.Framework.DataAccess.BLL
                 where = searchObj.Clone();
             }
 
-            // Here the search's combined ToString text is passed as the condition, while ordering
-            // is also passed on its own.
+            // As in GetListTopCount, the condition and the ordering are passed separately.
             SearchHandle<TModel>(ref where);
 
             string sqlWhere = null;
             Dictionary<string, object> dbParams = null;
             string sqlOrder = null;
 
-            sqlWhere = where.ToString();
+            sqlWhere = where.WhereTextStr;
             dbParams = where.ParamDict;
             sqlOrder = where.OrderByTextStr;
 
