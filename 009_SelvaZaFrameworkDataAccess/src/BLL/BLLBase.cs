@@ -46,7 +46,7 @@ namespace SelvaZa.Framework.DataAccess.BLL
         {
             // The factory chooses the DAL type from the engine and opens nothing here. With the
             // parameterless constructor, _DAL stays null until a subclass sets it.
-            _DAL = DAL.DALFactory.CreateDal(dbType, connStr);
+            _DAL = DALFactory.CreateDal(dbType, connStr);
         }
 
         #endregion
@@ -677,15 +677,14 @@ namespace SelvaZa.Framework.DataAccess.BLL
                 where = searchObj.Clone();
             }
 
-            // Here the search's combined ToString text is passed as the condition, while ordering
-            // is also passed on its own.
+            // As in GetListTopCount, the condition and the ordering are passed separately.
             SearchHandle<TModel>(ref where);
 
             string sqlWhere = null;
             Dictionary<string, object> dbParams = null;
             string sqlOrder = null;
 
-            sqlWhere = where.ToString();
+            sqlWhere = where.WhereTextStr;
             dbParams = where.ParamDict;
             sqlOrder = where.OrderByTextStr;
 
