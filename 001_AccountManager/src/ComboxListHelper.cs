@@ -4,8 +4,6 @@ using log4net;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using SelvaZa.Framework.WinCommon.Components;
-using SelvaZa.Framework.WinCommon.ExpandClass;
-using SelvaZa.Framework.WinCommon.WinForm.DockingForm;
 
 namespace AccountManager
 {
