@@ -590,9 +590,9 @@ namespace SelvaZa.Framework.DataAccess.BuildSQLText
                 dbParams = null;
             }
             strPlus.AppendFormat(" {0} ", orderByStr);
-            // The ordering goes before the limit so the top rows follow that order.
-            strPlus.AppendFormat(" limit {0} ", topCount);
-            sqlText = strPlus.ToString();
+            // Oracle has no limit: the ordered query becomes a subquery and rownum keeps its first
+            // rows, so the top rows follow that order.
+            sqlText = string.Format("Select * From ({0}) where rownum <= {1}", strPlus, topCount);
         }
 
 
@@ -635,9 +635,10 @@ namespace SelvaZa.Framework.DataAccess.BuildSQLText
                     dbParams = null;
                 }
                 strPlus.Append(orderByStr);
-                // The offset skips earlier pages: 20 per page, page 3 gives "limit 40,20".
-                strPlus.AppendFormat(" limit {0},{1}", onePageCount * (pageNo - 1), onePageCount);
-                sqlText = strPlus.ToString();
+                // The ordered rows are numbered by rownum up to the end of the page and the earlier
+                // pages are skipped: 20 per page, page 3 gives rn 41 to 60.
+                sqlText = string.Format("Select {0} From (Select t.*, rownum rn From ({1}) t where rownum <= {2}) where rn > {3}",
+                    fieldStrSelect, strPlus, onePageCount * pageNo, onePageCount * (pageNo - 1));
             }
         }
     }

@@ -29,10 +29,12 @@ namespace SelvaZa.Framework.DataAccess.DbHelper
         {
             get
             {
-                // Built on first access from the connection string given to the constructor.
+                // Built on first access from the connection string given to the constructor, and
+                // again once disposed (BuildCode disposes it), as SQLite cannot reopen that one.
                 if (_DBConnectionObj == null)
                 {
                     _DBConnectionObj = new SQLiteConnection(_ConnStr);
+                    _DBConnectionObj.Disposed += (sender, e) => _DBConnectionObj = null;
                 }
                 return _DBConnectionObj;
             }
