@@ -62,6 +62,8 @@ namespace Tests.DataAccess
             Assert.Equal(2, _Bll.Update(new DaItem { Price = 9m }, _Bll.CreateSearch().Add("OwnerId").Equal("b"), "Price"));
             Assert.True(_Bll.IsExist<DaItem>(_Bll.CreateSearch().Add("Name").Equal("blueberry").And("IsDel").Equal(true)));
             Assert.False(_Bll.IsExist<DaItem>("Name", "banana"));
+            // 参数名不带符号(Id)也与语句中的@Id对应
+            Assert.Equal("cherry", _Bll.GetObjectByField<DaItem>("Name", 3L));
 
             Assert.Equal(1, _Bll.Delete<DaItem>(1L));
             Assert.Equal(1, _Bll.Delete<DaItem>(_Bll.CreateSearch().Add("Name").LikeRight("el")));
