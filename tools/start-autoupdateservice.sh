@@ -56,7 +56,9 @@ http {
   }
 }
 CONF
-$SUDO nginx -e "$run/nginx-error.log" -c "$run/nginx.conf"
+if ! $SUDO nginx -e "$run/nginx-error.log" -c "$run/nginx.conf" >"$run/nginx.out" 2>&1; then
+  cat "$run/nginx.out" >&2; bash "$top/tools/stop-autoupdateservice.sh" >/dev/null; exit 1
+fi
 
 # 5. 等待站点应答（第一次请求时编译）
 for i in $(seq 1 90); do
@@ -66,4 +68,5 @@ for i in $(seq 1 90); do
   sleep 1
 done
 echo "AutoUpdateService 未能启动，见 $run/fastcgi.log 与 $run/nginx-error.log" >&2
+bash "$top/tools/stop-autoupdateservice.sh" >/dev/null
 exit 1
