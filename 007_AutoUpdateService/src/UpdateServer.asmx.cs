@@ -59,6 +59,8 @@ namespace AutoUpdateService
             DBHelper helper = new DBHelper();
             List<TFileInfo> list = helper.GetUpdateFileInfo();
             var re2 = new List<FileInfoModel>();
+            //没有文件时 GetList 返回 null
+            if (list == null) return re2;
             foreach (var item in list)
             {
                 re2.Add(new FileInfoModel

@@ -10,7 +10,7 @@ namespace AutoUpdateService.DB
     public class DaBase : BLLBase
     {
         public DaBase()
-            : base(DatabaseTypeEnum.MySql, ConnStr)
+            : base(DatabaseTypeEnum.MySQL, ConnStr)
         {
 
         }

@@ -1,0 +1,163 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Web.Services;
+using System.Web.Services.Protocols;
+using System.Xml.Linq;
+using AutoUpdateService.ClientModel;
+using AutoUpdateService.Model;
+using AutoUpdateService.ServerConfigModel;
+using Xunit;
+
+namespace Tests.AutoUpdateService
+{
+    /// <summary>
+    /// 用 tools/start-autoupdateservice.sh 启动站点（nginx + fastcgi-mono-server4），测试结束后停止
+    /// </summary>
+    public class SiteFixture : IDisposable
+    {
+        public static readonly string Root = FindRoot();
+        /// <summary>
+        /// Web.config 的 UpdatePath
+        /// </summary>
+        public readonly string UpdatePath = XDocument.Load(Path.Combine(Root, "007_AutoUpdateService", "Web.config"))
+            .Descendants("add").First(a => (string)a.Attribute("key") == "UpdatePath").Attribute("value").Value;
+
+        public SiteFixture() { Run("start"); }
+        public void Dispose() { Run("stop"); }
+
+        private static void Run(string what)
+        {
+            var psi = new ProcessStartInfo("bash", $"tools/{what}-autoupdateservice.sh")
+            { WorkingDirectory = Root, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            using (var p = Process.Start(psi))
+            {
+                string output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                if (p.ExitCode != 0) throw new Exception($"{what}-autoupdateservice.sh: {output}");
+            }
+        }
+
+        private static string FindRoot()
+        {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "EnterpriseApplications.sln"))) dir = dir.Parent;
+            return dir.FullName;
+        }
+    }
+
+    /// <summary>
+    /// 两个服务的 SOAP 客户端：与发布工具由 wsdl 生成的代理同样调用
+    /// </summary>
+    [WebServiceBinding(Namespace = Ns)]
+    public class SoapClient : SoapHttpClientProtocol
+    {
+        const string Ns = "http://tempuri.org/";
+        public SoapClient(string asmx) { Url = "http://127.0.0.1/AutoUpdateService/" + asmx; }
+
+        [SoapDocumentMethod(Ns + "UploadFile", RequestNamespace = Ns, ResponseNamespace = Ns)]
+        public bool UploadFile(UploadFileModel model) => (bool)Invoke("UploadFile", new object[] { model })[0];
+
+        [SoapDocumentMethod(Ns + "GetFileInfo", RequestNamespace = Ns, ResponseNamespace = Ns)]
+        public TFileInfo[] GetFileInfo() => (TFileInfo[])Invoke("GetFileInfo", new object[0])[0];
+
+        [SoapDocumentMethod(Ns + "DeleteFile", RequestNamespace = Ns, ResponseNamespace = Ns)]
+        public bool DeleteFile(params int[] ids) => (bool)Invoke("DeleteFile", new object[] { ids })[0];
+
+        [SoapDocumentMethod(Ns + "GetFileList", RequestNamespace = Ns, ResponseNamespace = Ns)]
+        public FileInfoModel[] GetFileList() => (FileInfoModel[])Invoke("GetFileList", new object[0])[0];
+
+        [SoapDocumentMethod(Ns + "GetFile", RequestNamespace = Ns, ResponseNamespace = Ns)]
+        public byte[] GetFile(RequestFileModel rfm) => (byte[])Invoke("GetFile", new object[] { rfm })[0];
+    }
+
+    public class AutoUpdateServiceTests : IClassFixture<SiteFixture>
+    {
+        private readonly SiteFixture _Site;
+        private readonly SoapClient _Config = new SoapClient("ConfigServer.asmx");
+        private readonly SoapClient _Update = new SoapClient("UpdateServer.asmx");
+        private readonly string _Name = "t" + Guid.NewGuid().ToString("N") + ".bin";
+
+        public AutoUpdateServiceTests(SiteFixture site) { _Site = site; }
+
+        /// <summary>
+        /// 按发布工具的方式分包上传：每包 packSize 字节，最后一包 IsFinish
+        /// </summary>
+        private void Upload(string relativePath, byte[] data, int packSize)
+        {
+            var model = new UploadFileModel
+            {
+                RelativePath = relativePath, FileName = _Name, FileStreamLength = data.Length,
+                FileLastTime = new DateTime(2020, 5, 6, 7, 8, 9), MaxPackIndex = (data.Length - 1) / packSize
+            };
+            for (int i = 0; i <= model.MaxPackIndex; i++)
+            {
+                model.CurrentPackIndex = i;
+                model.StartPosition = i * packSize;
+                model.IsFinish = i == model.MaxPackIndex;
+                model.FileStream = data.Skip(i * packSize).Take(packSize).ToArray();
+                Assert.True(_Config.UploadFile(model));
+            }
+        }
+
+        private static byte[] Bytes(int length, int seed)
+        {
+            var data = new byte[length];
+            new Random(seed).NextBytes(data);
+            return data;
+        }
+
+        private TFileInfo Record() => (_Config.GetFileInfo() ?? new TFileInfo[0]).SingleOrDefault(f => f.FileName == _Name);
+
+        [Fact]
+        public void UploadFile_InPacks_WritesFileAndRaisesVersion_DeleteFileRemovesBoth()
+        {
+            byte[] data = Bytes(2500, 1);
+            Upload("sub", data, 1000);
+            string file = Path.Combine(_Site.UpdatePath, "sub", _Name);
+            Assert.Equal(data, File.ReadAllBytes(file));
+            Assert.Equal(new DateTime(2020, 5, 6, 7, 8, 9), File.GetLastWriteTime(file));
+            TFileInfo rec = Record();
+            Assert.Equal(1, rec.FileVersion);
+            Assert.Equal(2500, rec.FileLength);
+
+            byte[] data2 = Bytes(1200, 2);
+            Upload("sub", data2, 1000);
+            Assert.Equal(data2, File.ReadAllBytes(file));
+            Assert.Equal(2, Record().FileVersion);
+            Assert.Equal(rec.Id, Record().Id);
+
+            Assert.True(_Config.DeleteFile(new[] { (int)rec.Id }));
+            Assert.False(File.Exists(file));
+            Assert.Null(Record());
+        }
+
+        [Fact]
+        public void UploadFile_PathClimbingOutOfUpdatePath_IsRefused()
+        {
+            Assert.Throws<SoapException>(() => Upload(@"..\..", Bytes(10, 3), 1000));
+            Assert.False(File.Exists(Path.Combine(_Site.UpdatePath, "..", "..", _Name)));
+            Assert.Null(Record());
+        }
+
+        [Fact]
+        public void UpdateServer_ListsFileAndReturnsAskedParts()
+        {
+            byte[] data = Bytes(3000, 4);
+            Upload("", data, 1024);
+            long id = Record().Id;
+            try
+            {
+                FileInfoModel info = _Update.GetFileList().Single(f => f.FileName == _Name);
+                Assert.Equal(id, info.FileId);
+                Assert.Equal(1, info.FileVersion);
+                Assert.Equal(3000, info.FileLength);
+
+                Assert.Equal(data.Skip(1000).Take(500), _Update.GetFile(new RequestFileModel { FileId = id, StartPosition = 1000, ReadFileLength = 500 }));
+                Assert.Equal(data.Skip(2800), _Update.GetFile(new RequestFileModel { FileId = id, StartPosition = 2800, ReadFileLength = 1000 }));
+            }
+            finally { _Config.DeleteFile((int)id); }
+        }
+    }
+}
