@@ -2,9 +2,11 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Web.Services;
-using System.Web.Services.Protocols;
+using System.Net;
+using System.Text;
+using System.Xml;
 using System.Xml.Linq;
+using System.Xml.Serialization;
 using AutoUpdateService.ClientModel;
 using AutoUpdateService.Model;
 using AutoUpdateService.ServerConfigModel;
@@ -48,28 +50,45 @@ namespace Tests.AutoUpdateService
     }
 
     /// <summary>
-    /// 两个服务的 SOAP 客户端：与发布工具由 wsdl 生成的代理同样调用
+    /// 两个服务的 SOAP 1.1 客户端：与发布工具由 wsdl 生成的代理发出同样的信封。
+    /// （不用 SoapHttpClientProtocol：Mono 上它会让本进程的 ConfigurationManager 改读 Web 配置，别的测试便读不到 App.config）
     /// </summary>
-    [WebServiceBinding(Namespace = Ns)]
-    public class SoapClient : SoapHttpClientProtocol
+    public class SoapClient
     {
         const string Ns = "http://tempuri.org/";
-        public SoapClient(string asmx) { Url = "http://127.0.0.1/AutoUpdateService/" + asmx; }
+        static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
+        private readonly string _Url;
+        public SoapClient(string asmx) { _Url = "http://127.0.0.1/AutoUpdateService/" + asmx; }
 
-        [SoapDocumentMethod(Ns + "UploadFile", RequestNamespace = Ns, ResponseNamespace = Ns)]
-        public bool UploadFile(UploadFileModel model) => (bool)Invoke("UploadFile", new object[] { model })[0];
+        static XmlSerializer Serializer(Type type, string name) => new XmlSerializer(type, null, new Type[0], new XmlRootAttribute(name) { Namespace = Ns }, Ns);
 
-        [SoapDocumentMethod(Ns + "GetFileInfo", RequestNamespace = Ns, ResponseNamespace = Ns)]
-        public TFileInfo[] GetFileInfo() => (TFileInfo[])Invoke("GetFileInfo", new object[0])[0];
-
-        [SoapDocumentMethod(Ns + "DeleteFile", RequestNamespace = Ns, ResponseNamespace = Ns)]
-        public bool DeleteFile(params int[] ids) => (bool)Invoke("DeleteFile", new object[] { ids })[0];
-
-        [SoapDocumentMethod(Ns + "GetFileList", RequestNamespace = Ns, ResponseNamespace = Ns)]
-        public FileInfoModel[] GetFileList() => (FileInfoModel[])Invoke("GetFileList", new object[0])[0];
-
-        [SoapDocumentMethod(Ns + "GetFile", RequestNamespace = Ns, ResponseNamespace = Ns)]
-        public byte[] GetFile(RequestFileModel rfm) => (byte[])Invoke("GetFile", new object[] { rfm })[0];
+        /// <summary>
+        /// 调用 method，返回 {method}Result；服务端的错误以其 faultstring 抛出
+        /// </summary>
+        public T Call<T>(string method, params (string Name, object Value)[] args)
+        {
+            var body = new XElement(XName.Get(method, Ns));
+            foreach (var a in args)
+            {
+                var sb = new StringBuilder();
+                using (var w = XmlWriter.Create(sb, new XmlWriterSettings { OmitXmlDeclaration = true }))
+                    Serializer(a.Value.GetType(), a.Name).Serialize(w, a.Value);
+                body.Add(XElement.Parse(sb.ToString()));
+            }
+            using (var wc = new WebClient())
+            {
+                wc.Headers["Content-Type"] = "text/xml; charset=utf-8";
+                wc.Headers["SOAPAction"] = $"\"{Ns}{method}\"";
+                string response;
+                try { response = wc.UploadString(_Url, new XElement(Soap + "Envelope", new XElement(Soap + "Body", body)).ToString()); }
+                catch (WebException e) when (e.Response != null)
+                {
+                    throw new Exception(XDocument.Load(e.Response.GetResponseStream()).Descendants("faultstring").First().Value);
+                }
+                XElement result = XDocument.Parse(response).Descendants(XName.Get(method + "Result", Ns)).FirstOrDefault();
+                return result == null ? default(T) : (T)Serializer(typeof(T), method + "Result").Deserialize(new StringReader(result.ToString()));
+            }
+        }
     }
 
     public class AutoUpdateServiceTests : IClassFixture<SiteFixture>
@@ -97,7 +116,7 @@ namespace Tests.AutoUpdateService
                 model.StartPosition = i * packSize;
                 model.IsFinish = i == model.MaxPackIndex;
                 model.FileStream = data.Skip(i * packSize).Take(packSize).ToArray();
-                Assert.True(_Config.UploadFile(model));
+                Assert.True(_Config.Call<bool>("UploadFile", ("model", model)));
             }
         }
 
@@ -108,7 +127,7 @@ namespace Tests.AutoUpdateService
             return data;
         }
 
-        private TFileInfo Record() => (_Config.GetFileInfo() ?? new TFileInfo[0]).SingleOrDefault(f => f.FileName == _Name);
+        private TFileInfo Record() => (_Config.Call<TFileInfo[]>("GetFileInfo") ?? new TFileInfo[0]).SingleOrDefault(f => f.FileName == _Name);
 
         [Fact]
         public void UploadFile_InPacks_WritesFileAndRaisesVersion_DeleteFileRemovesBoth()
@@ -128,7 +147,7 @@ namespace Tests.AutoUpdateService
             Assert.Equal(2, Record().FileVersion);
             Assert.Equal(rec.Id, Record().Id);
 
-            Assert.True(_Config.DeleteFile(new[] { (int)rec.Id }));
+            Assert.True(_Config.Call<bool>("DeleteFile", ("ids", new[] { (int)rec.Id })));
             Assert.False(File.Exists(file));
             Assert.Null(Record());
         }
@@ -136,7 +155,7 @@ namespace Tests.AutoUpdateService
         [Fact]
         public void UploadFile_PathClimbingOutOfUpdatePath_IsRefused()
         {
-            Assert.Throws<SoapException>(() => Upload(@"..\..", Bytes(10, 3), 1000));
+            Assert.Contains("文件路径不在更新目录内", Assert.ThrowsAny<Exception>(() => Upload(@"..\..", Bytes(10, 3), 1000)).Message);
             Assert.False(File.Exists(Path.Combine(_Site.UpdatePath, "..", "..", _Name)));
             Assert.Null(Record());
         }
@@ -149,15 +168,15 @@ namespace Tests.AutoUpdateService
             long id = Record().Id;
             try
             {
-                FileInfoModel info = _Update.GetFileList().Single(f => f.FileName == _Name);
+                FileInfoModel info = _Update.Call<FileInfoModel[]>("GetFileList").Single(f => f.FileName == _Name);
                 Assert.Equal(id, info.FileId);
                 Assert.Equal(1, info.FileVersion);
                 Assert.Equal(3000, info.FileLength);
 
-                Assert.Equal(data.Skip(1000).Take(500), _Update.GetFile(new RequestFileModel { FileId = id, StartPosition = 1000, ReadFileLength = 500 }));
-                Assert.Equal(data.Skip(2800), _Update.GetFile(new RequestFileModel { FileId = id, StartPosition = 2800, ReadFileLength = 1000 }));
+                Assert.Equal(data.Skip(1000).Take(500), _Update.Call<byte[]>("GetFile", ("rfm", new RequestFileModel { FileId = id, StartPosition = 1000, ReadFileLength = 500 })));
+                Assert.Equal(data.Skip(2800), _Update.Call<byte[]>("GetFile", ("rfm", new RequestFileModel { FileId = id, StartPosition = 2800, ReadFileLength = 1000 })));
             }
-            finally { _Config.DeleteFile((int)id); }
+            finally { _Config.Call<bool>("DeleteFile", ("ids", new[] { (int)id })); }
         }
     }
 }
