@@ -48,13 +48,16 @@ namespace AutoUpdateConfig
             // uploading show in both.
             _UploadQueueList = new Queue<WebReference.UploadFileModel>(up.UploadFileList);
 
-            // Lets the upload thread and the thread-pool callback set controls and DialogResult
-            // directly instead of going through Invoke.
+            // Lets the thread-pool callback set DialogResult directly; the upload thread's control
+            // changes go through Invoke (AddPromptInfo, SetProgressAdd).
             Control.CheckForIllegalCrossThreadCalls = false;
         }
 
         private void AddPromptInfo(string txt, params object[] agrs)
         {
+            //Mono 的控件只能在界面线程上改（Windows 的 SendMessage 会代为转到界面线程）
+            //（问控件本身：Load 时 Mono 的窗体尚未记下界面线程）
+            if (txtMsgs.InvokeRequired) { txtMsgs.Invoke(new Action(() => AddPromptInfo(txt, agrs))); return; }
             // The caller's text is formatted first; the result then gets a timestamp prefix and a
             // line break.
             string realTxt = string.Format(txt, agrs);
@@ -72,6 +75,7 @@ namespace AutoUpdateConfig
 
         private void SetProgressAdd()
         {
+            if (progressBar1.InvokeRequired) { progressBar1.Invoke(new Action(SetProgressAdd)); return; }
             lock(this)
             {
                 progressBar1.Value += 1;
@@ -226,14 +230,14 @@ namespace AutoUpdateConfig
                     {
                         AddPromptInfo("正在上传文件:{0},第{1}包,共{2}包", upModel.FileName, i + 1, maxPack);
                         upModel.CurrentPackIndex = i;
-                        // The final pack sets IsFinish and carries only the remainder bytes. When
-                        // the length divides exactly, lastLength is 0 and this buffer is empty.
+                        // The final pack sets IsFinish and carries only the remainder bytes, or a
+                        // full pack when the length divides exactly.
                         if (i == maxPack - 1)
                         {
                             //该次上传是该文件的最后一包
                             upModel.IsFinish = true;
                             //文件调用 (方案一)
-                            upModel.FileStream = new byte[lastLength];
+                            upModel.FileStream = new byte[lastLength == 0 ? _BuffLength : lastLength];
                         }
                         else
                         {
