@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests.AutoUpdateConfigTests
 {
     /// <summary>
-    /// 发布工具：FrmReleaseFiles 选出的文件交给 FrmUploadStatus，经 wsdl 生成的代理分包上传到启动的站点。
+    /// 发布工具：FrmReleaseFiles 选出的文件交给 FrmUploadStatus，经 wsdl 生成的代理分包上传到启动的站点；FrmConfig 刷新、删除。
     /// 文件路径以反斜杠拼接：测试进程须在 MONO_IOMAP=all 下运行（tests/test.runsettings）
     /// </summary>
     public class AutoUpdateConfigTests : IClassFixture<SiteFixture>, IDisposable
