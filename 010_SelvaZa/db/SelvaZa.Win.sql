@@ -145,3 +145,39 @@ CREATE TABLE IF NOT EXISTS `Sys_ADRecord_Detail` (
   `OrderNo` int NOT NULL DEFAULT 0,
   PRIMARY KEY (`Id`)
 );
+
+-- 示例数据（可重复执行：INSERT IGNORE，编号固定）：几个菜单、一个角色与它的菜单树，
+-- 以及表格列维护（FrmGridColumn.dgv）、角色菜单（FrmRoleMenu.dgvRoleMenu）与示例程序（FrmDemo.dgvMenu）的表格列
+SET NAMES utf8mb4;
+INSERT IGNORE INTO `Sys_Menu` (`Id`, `PId`, `MenuCaption`, `MenuName`, `IsModalForm`, `IsMenu`, `OrderNo`) VALUES
+  ('menu-sys', NULL, '系统管理', NULL, 0, 0, 1),
+  ('menu-role', 'menu-sys', '角色菜单', 'FrmRoleMenu', 1, 1, 1),
+  ('menu-gridcol', 'menu-sys', '表格列设置', 'FrmGridColumn', 1, 1, 2),
+  ('menu-demo-cat', NULL, '示例', NULL, 0, 0, 2),
+  ('menu-demo', 'menu-demo-cat', '示例窗体', 'FrmDemo', 0, 1, 1);
+INSERT IGNORE INTO `Sys_Role` (`Id`, `RoleName`) VALUES ('role-admin', '管理员');
+INSERT IGNORE INTO `Sys_Role_Menu` (`Id`, `PId`, `RoleId`, `MenuId`, `MenuCaption`, `MenuName`, `IsMenu`, `IsModalForm`, `OrderNo`, `ToolBarVisible`, `ToolBarCaption`, `ToolBarOrderNo`) VALUES
+  ('rm-sys', NULL, 'role-admin', NULL, '系统管理', NULL, 0, 0, 0, 0, NULL, 0),
+  ('rm-role', 'rm-sys', 'role-admin', 'menu-role', '角色菜单', 'FrmRoleMenu', 1, 1, 0, 1, '角色', 1),
+  ('rm-gridcol', 'rm-sys', 'role-admin', 'menu-gridcol', '表格列设置', 'FrmGridColumn', 1, 1, 1, 0, NULL, 0);
+INSERT IGNORE INTO `Sys_GridColumn` (`Id`, `FormName`, `DgvName`, `ColumnIndex`, `ColumnName`, `ColumnTitle`, `ColumnType`, `IsReadOnly`, `IsVisible`, `IsAdSearch`, `DataType`) VALUES
+  ('gc-fgc-00', 'FrmGridColumn', 'dgv', 0, 'FormName', '窗体名称', 'TextBox', 1, 1, 1, 'String'),
+  ('gc-fgc-01', 'FrmGridColumn', 'dgv', 1, 'DgvName', '表格名称', 'TextBox', 1, 1, 1, 'String'),
+  ('gc-fgc-02', 'FrmGridColumn', 'dgv', 2, 'ColumnIndex', '序号', 'TextBox', 1, 1, 1, 'Int32'),
+  ('gc-fgc-03', 'FrmGridColumn', 'dgv', 3, 'ColumnName', '列名', 'TextBox', 1, 1, 1, 'String'),
+  ('gc-fgc-04', 'FrmGridColumn', 'dgv', 4, 'ColumnTitle', '标题', 'TextBox', 1, 1, 1, 'String'),
+  ('gc-fgc-05', 'FrmGridColumn', 'dgv', 5, 'ColumnType', '列类型', 'TextBox', 1, 1, 0, NULL),
+  ('gc-fgc-06', 'FrmGridColumn', 'dgv', 6, 'ColumnWidth', '宽度', 'TextBox', 1, 1, 0, NULL),
+  ('gc-fgc-07', 'FrmGridColumn', 'dgv', 7, 'IsVisible', '显示', 'CheckBox', 1, 1, 0, NULL),
+  ('gc-fgc-08', 'FrmGridColumn', 'dgv', 8, 'IsReadOnly', '只读', 'CheckBox', 1, 1, 0, NULL),
+  ('gc-fgc-09', 'FrmGridColumn', 'dgv', 9, 'IsAdSearch', '可搜索', 'CheckBox', 1, 1, 0, NULL),
+  ('gc-fgc-10', 'FrmGridColumn', 'dgv', 10, 'DataType', '数据类型', 'TextBox', 1, 1, 0, NULL),
+  ('gc-frm-00', 'FrmRoleMenu', 'dgvRoleMenu', 0, 'MenuCaption', '菜单标题', 'TextBox', 1, 1, 0, NULL),
+  ('gc-frm-01', 'FrmRoleMenu', 'dgvRoleMenu', 1, 'MenuName', '窗体名称', 'TextBox', 1, 1, 0, NULL),
+  ('gc-frm-02', 'FrmRoleMenu', 'dgvRoleMenu', 2, 'OrderNo', '序号', 'TextBox', 1, 1, 0, NULL),
+  ('gc-frm-03', 'FrmRoleMenu', 'dgvRoleMenu', 3, 'IsModalForm', '模态', 'CheckBox', 1, 1, 0, NULL),
+  ('gc-frm-04', 'FrmRoleMenu', 'dgvRoleMenu', 4, 'ToolBarVisible', '工具栏', 'CheckBox', 1, 1, 0, NULL),
+  ('gc-frm-05', 'FrmRoleMenu', 'dgvRoleMenu', 5, 'ToolBarCaption', '工具栏标题', 'TextBox', 1, 1, 0, NULL),
+  ('gc-frm-06', 'FrmRoleMenu', 'dgvRoleMenu', 6, 'ControlRights', '权限参数', 'TextBox', 1, 1, 0, NULL),
+  ('gc-demo-00', 'FrmDemo', 'dgvMenu', 0, 'MenuCaption', '菜单标题', 'TextBox', 1, 1, 0, NULL),
+  ('gc-demo-01', 'FrmDemo', 'dgvMenu', 1, 'MenuName', '窗体名称', 'TextBox', 1, 1, 0, NULL);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Linq.Expressions;
 using MySql.Data.MySqlClient;
@@ -59,6 +60,30 @@ namespace SelvaZa.DbCore
             {
                 return cmd.ExecuteScalar() != null;
             }
+        }
+
+        /// <summary>
+        /// 按条件文本查询（高级搜索用）：SELECT 本表字段 FROM 本表 [joinSql] [WHERE whereSql]
+        /// </summary>
+        /// <param name="entityType">实体类型（表）</param>
+        /// <param name="joinSql">跟在本表之后的关联语句，可为空</param>
+        /// <param name="whereSql">条件文本，值须写成参数，可为空</param>
+        /// <param name="ps">条件中的参数</param>
+        public DataTable QueryTable(Type entityType, string joinSql, string whereSql, Dictionary<string, object> ps)
+        {
+            EntityInfo info = EntityInfo.Get(entityType);
+            string sql = "SELECT " + string.Join(", ", info.Columns.Select(s => info.FullName(s)))
+                + " FROM " + EntityInfo.Quote(info.TableName)
+                + (string.IsNullOrWhiteSpace(joinSql) ? string.Empty : " " + joinSql.Trim())
+                + (string.IsNullOrWhiteSpace(whereSql) ? string.Empty : " WHERE " + whereSql);
+            DataTable dt = new DataTable(info.TableName);
+            using (MySqlConnection conn = Open())
+            using (MySqlCommand cmd = CreateCommand(conn, sql, ps ?? new Dictionary<string, object>()))
+            using (MySqlDataAdapter da = new MySqlDataAdapter(cmd))
+            {
+                da.Fill(dt);
+            }
+            return dt;
         }
 
         #endregion

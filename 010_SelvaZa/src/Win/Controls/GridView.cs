@@ -22,17 +22,94 @@ namespace SelvaZa.Win.Controls
         #region 行号
 
         /// <summary>
-        /// 是否在行头显示行号（从 1 开始）
+        /// 行号的显示位置
+        /// </summary>
+        public enum RowNoStyle
+        {
+            /// <summary>
+            /// 行头
+            /// </summary>
+            RowHeader = 0,
+            /// <summary>
+            /// 表格第一列（“序号”列，绑定数据后加入）
+            /// </summary>
+            CustomColumn = 1,
+        }
+
+        /// <summary>
+        /// “序号”列的列名
+        /// </summary>
+        public const string RowNoColumnName = "col_RowNo";
+
+        /// <summary>
+        /// 是否显示行号（从 1 开始）
         /// </summary>
         public bool DisplayRowNo { get; set; } = true;
+
+        /// <summary>
+        /// 行号显示在行头还是“序号”列
+        /// </summary>
+        public RowNoStyle DisplayRowNoStyle { get; set; } = RowNoStyle.RowHeader;
+
+        protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
+        {
+            // 列可能由配置重建（FormGridViewEx 先清空列），所以每次绑定后补上“序号”列
+            if (DisplayRowNo && DisplayRowNoStyle == RowNoStyle.CustomColumn && !Columns.Contains(RowNoColumnName))
+            {
+                Columns.Insert(0, new DataGridViewTextBoxColumn
+                {
+                    Name = RowNoColumnName,
+                    HeaderText = "序号",
+                    ReadOnly = true,
+                    Width = 50,
+                    AutoSizeMode = DataGridViewAutoSizeColumnMode.None,
+                    SortMode = DataGridViewColumnSortMode.NotSortable,
+                });
+            }
+            base.OnDataBindingComplete(e);
+        }
+
+        protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Name == RowNoColumnName)
+            {
+                e.Value = (e.RowIndex + 1).ToString();
+                e.FormattingApplied = true;
+            }
+            base.OnCellFormatting(e);
+        }
 
         protected override void OnRowPostPaint(DataGridViewRowPostPaintEventArgs e)
         {
             base.OnRowPostPaint(e);
-            if (!DisplayRowNo || !RowHeadersVisible) return;
+            if (!DisplayRowNo || DisplayRowNoStyle != RowNoStyle.RowHeader || !RowHeadersVisible) return;
             Rectangle rect = new Rectangle(e.RowBounds.Left, e.RowBounds.Top, RowHeadersWidth, e.RowBounds.Height);
             TextRenderer.DrawText(e.Graphics, (e.RowIndex + 1).ToString(), RowHeadersDefaultCellStyle.Font ?? Font,
                 rect, RowHeadersDefaultCellStyle.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Right);
+        }
+
+        #endregion
+
+        #region 样式
+
+        private bool _UseControlStyle;
+
+        /// <summary>
+        /// 是否使用本控件统一的列头样式（不用系统的视觉样式；列头居中、浅灰底）
+        /// </summary>
+        public bool UseControlStyle
+        {
+            get { return _UseControlStyle; }
+            set
+            {
+                _UseControlStyle = value;
+                EnableHeadersVisualStyles = !value;
+                if (value)
+                {
+                    ColumnHeadersDefaultCellStyle.BackColor = SystemColors.ControlLight;
+                    ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                }
+            }
         }
 
         #endregion

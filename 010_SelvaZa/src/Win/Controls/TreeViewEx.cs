@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using SelvaZa.Win.Extend;
 
 namespace SelvaZa.Win.Controls
 {
@@ -67,6 +68,62 @@ namespace SelvaZa.Win.Controls
             targetNode.Nodes.Add(moveNode);
             targetNode.Expand();
             SelectedNode = moveNode;
+        }
+
+        #endregion
+
+        #region 选中与勾选
+
+        /// <summary>
+        /// 按节点名（Name）在所有层级中查找并选中节点（会引发 AfterSelect）；找不到时不改变选中
+        /// </summary>
+        /// <param name="nodeName">节点名</param>
+        /// <param name="isExpand">是否展开选中的节点</param>
+        public TreeNode SetSelectedNode(string nodeName, bool isExpand)
+        {
+            TreeNode[] nodes = string.IsNullOrEmpty(nodeName) ? new TreeNode[0] : Nodes.Find(nodeName, true);
+            if (nodes.Length == 0) return null;
+            SelectedNode = nodes[0];
+            if (isExpand) nodes[0].Expand();
+            return nodes[0];
+        }
+
+        /// <summary>
+        /// 显示复选框时是否只能勾选一个节点（勾选一个时取消其他节点的勾选）
+        /// </summary>
+        public bool IsSingleChecked { get; set; }
+
+        protected override void OnAfterCheck(TreeViewEventArgs e)
+        {
+            if (IsSingleChecked && e.Node.Checked)
+            {
+                this.LoopTreeNode(node =>
+                {
+                    if (node != e.Node && node.Checked) node.Checked = false;
+                    return false;
+                });
+                foreach (TreeNode node in Nodes)
+                {
+                    if (node != e.Node && node.Checked) node.Checked = false;
+                }
+            }
+            base.OnAfterCheck(e);
+        }
+
+        #endregion
+
+        #region 绘制
+
+        protected override void OnDrawNode(DrawTreeNodeEventArgs e)
+        {
+            base.OnDrawNode(e);
+            // OwnerDrawText 时由本控件画文字：选中的节点失去焦点后仍以高亮色显示
+            if (DrawMode != TreeViewDrawMode.OwnerDrawText || e.DrawDefault || e.Bounds.IsEmpty) return;
+            bool selected = (e.State & TreeNodeStates.Selected) != 0;
+            Color foreColor = selected ? SystemColors.HighlightText : (e.Node.ForeColor.IsEmpty ? ForeColor : e.Node.ForeColor);
+            if (selected) e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds);
+            TextRenderer.DrawText(e.Graphics, e.Node.Text, e.Node.NodeFont ?? Font, e.Bounds, foreColor,
+                TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.NoPrefix);
         }
 
         #endregion
