@@ -113,6 +113,7 @@ namespace SelvaZa.Win
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 20F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(560, 282);
             this.Controls.Add(this.cboConnector);

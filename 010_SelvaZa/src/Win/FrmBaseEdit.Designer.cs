@@ -64,8 +64,7 @@ namespace SelvaZa.Win
             // 
             // FrmBaseEdit
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 20F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(384, 271);
             this.Controls.Add(this.panelBottom);

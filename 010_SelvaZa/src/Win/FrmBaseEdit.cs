@@ -9,6 +9,7 @@ namespace SelvaZa.Win
     /// 编辑窗体基类
     /// 控件与实体字段的对应由 dcm（DCM）设置；ShowDialog(args) 打开时把 SetModel 显示到控件，
     /// 保存时把控件数据写入 SaveModel 并交给 SaveHandle，成功才关闭并返回其结果
+    /// 本类不设 AutoScaleDimensions，由子类的设计器缩放一次（Mono 会在基类与子类的 InitializeComponent 中各缩放一次）
     /// </summary>
     public partial class FrmBaseEdit : FrmBase
     {

@@ -58,13 +58,15 @@ namespace SelvaZa.Win
             this.tsBtnAdSearch});
             this.toolStripTop.Location = new System.Drawing.Point(0, 0);
             this.toolStripTop.Name = "toolStripTop";
-            this.toolStripTop.Size = new System.Drawing.Size(885, 28);
+            this.toolStripTop.Size = new System.Drawing.Size(885, 34);
             this.toolStripTop.TabIndex = 0;
             // 
             // tsTxtSearch
             // 
             this.tsTxtSearch.Name = "tsTxtSearch";
-            this.tsTxtSearch.Size = new System.Drawing.Size(160, 28);
+            this.tsTxtSearch.Size = new System.Drawing.Size(160, 27);
+            // Mono 的 TextBox 首选宽度为 0，工具栏会按它把文本框排成 0 宽；最小宽度使它保持 160
+            this.tsTxtSearch.TextBox.MinimumSize = new System.Drawing.Size(160, 0);
             this.tsTxtSearch.ToolTipText = "回车快速检索";
             this.tsTxtSearch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tsTxtSearch_KeyDown);
             // 
@@ -118,7 +120,7 @@ namespace SelvaZa.Win
             // 
             this.dgv.AllowUserToAddRows = false;
             this.dgv.AllowUserToDeleteRows = false;
-            this.dgv.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
+            this.dgv.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
             this.dgv.BackgroundColor = System.Drawing.Color.Snow;
             this.dgv.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgv.Location = new System.Drawing.Point(0, 28);
@@ -141,7 +143,7 @@ namespace SelvaZa.Win
             this.tsBtnLast});
             this.toolStripPage.Location = new System.Drawing.Point(0, 439);
             this.toolStripPage.Name = "toolStripPage";
-            this.toolStripPage.Size = new System.Drawing.Size(885, 25);
+            this.toolStripPage.Size = new System.Drawing.Size(885, 30);
             this.toolStripPage.TabIndex = 2;
             // 
             // tsBtnFirst
@@ -179,8 +181,7 @@ namespace SelvaZa.Win
             // 
             // FrmCrud
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 20F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.ClientSize = new System.Drawing.Size(885, 464);
             this.Controls.Add(this.dgv);
             this.Controls.Add(this.toolStripPage);

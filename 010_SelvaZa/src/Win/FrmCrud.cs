@@ -8,6 +8,7 @@ namespace SelvaZa.Win
     /// <summary>
     /// 列表维护窗体基类：工具栏 toolStripTop（搜索、新增、编辑、删除、高级搜索）、表格 dgv 与分页
     /// 子类重写取数据、建编辑窗体、保存与删除等方法
+    /// 本类不设 AutoScaleDimensions，由子类的设计器缩放一次（Mono 会在基类与子类的 InitializeComponent 中各缩放一次）
     /// </summary>
     public partial class FrmCrud : FrmBase
     {
