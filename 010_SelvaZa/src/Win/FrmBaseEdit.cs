@@ -28,13 +28,21 @@ namespace SelvaZa.Win
         #region 打开
 
         /// <summary>
-        /// 以对话框打开：返回保存的结果；取消时返回失败
+        /// 以对话框打开：返回保存的结果；取消时返回失败。关闭后窗体即释放
+        /// （调用方不再用它；Mono 在终结未释放的模态窗体时会出错而终止程序）
         /// </summary>
         public ApiResult ShowDialog(EditFormArgs args)
         {
             Args = args ?? new EditFormArgs();
             _Result = null;
-            ShowDialog();
+            try
+            {
+                ShowDialog();
+            }
+            finally
+            {
+                Dispose();
+            }
             return _Result ?? ApiResult.RetErr("已取消");
         }
 
