@@ -179,7 +179,8 @@ namespace Tests.SelvaZaWin
             Ui.Modal(() => frm.tsBtnTreeAddTop.PerformClick(), Input("分类二"), Ui.Ok, Ui.Ok);
             tv.SetSelectedNode(Node("分类一").Id, true);
             Ui.Modal(() => Ui.Get<ToolStripMenuItem>(frm, "tsMenuTreeAddSub").PerformClick(), Input("子类"), Ui.Ok);
-            Assert.Equal((role.Id, Node("分类一").Id), (Node("子类").RoleId, Node("子类").PId));
+            // 子级排在该分类已有的子级之后（序号为子级数，不是顶级节点数）
+            Assert.Equal((role.Id, Node("分类一").Id, 0), (Node("子类").RoleId, Node("子类").PId, Node("子类").OrderNo));
 
             TreeNode child = tv.Nodes.Find(Node("子类").Id, true)[0], target = tv.Nodes.Find(Node("分类二").Id, true)[0];
             Point at = tv.PointToScreen(new Point(target.Bounds.X + 5, target.Bounds.Y + 5));

@@ -252,7 +252,7 @@ namespace SelvaZa.Win.MenuRole
                       RoleId = selModel.RoleId,
                       IsMenu = false,
                       MenuCaption = input,
-                      OrderNo = tvRoleMenu.Nodes.Count,
+                      OrderNo = selNode.Nodes.Count,
                       PId = selNode.Name,
                   });
                   if (r)
