@@ -95,5 +95,14 @@ namespace Tests.DataAccess
         {
             Assert.Throws<Exception>(() => DALFactory.CreateDal((DatabaseTypeEnum)6, "x"));
         }
+
+        /// <summary>
+        /// TestTran:连接失败时回滚(尚无事务,不做任何事)后抛出原来的异常
+        /// </summary>
+        [Fact]
+        public void TestTran_RollsBackAndRethrowsOriginalError()
+        {
+            Assert.Throws<ArgumentException>(() => new Test().TestTran());
+        }
     }
 }
