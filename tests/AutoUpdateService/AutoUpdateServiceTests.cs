@@ -145,6 +145,7 @@ namespace Tests.AutoUpdateService
             Upload("sub", data2, 1000);
             Assert.Equal(data2, File.ReadAllBytes(file));
             Assert.Equal(2, Record().FileVersion);
+            Assert.Equal(1200, Record().FileLength);
             Assert.Equal(rec.Id, Record().Id);
 
             Assert.True(_Config.Call<bool>("DeleteFile", ("ids", new[] { (int)rec.Id })));

@@ -35,7 +35,7 @@ namespace AutoUpdateService.DB
                 model.FileLength = fileLength;
                 model.FileLastTime = fileLastTime;
                 model.AssemblyVersion = asmVersion;
-                DaObj.Update<TFileInfo>(model, "LastTime", "FileVersion", "AssemblyVersion");
+                DaObj.Update<TFileInfo>(model, "LastTime", "FileVersion", "FileLength", "FileLastTime", "AssemblyVersion");
             }
             else
             {
