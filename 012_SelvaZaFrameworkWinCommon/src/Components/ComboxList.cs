@@ -240,11 +240,6 @@ namespace SelvaZa.Framework.WinCommon.Components
             }
             _GridView.Width = width;
             _GridView.Height = _GridView.ColumnHeadersHeight + _GridView.Rows[0].Height * rowCount + 2;
-            //下方放不下而上方放得下时，显示在输入框上方
-            if (top + _GridView.Height > frm.ClientSize.Height && top - tb.Height - _GridView.Height >= 0)
-            {
-                _GridView.Top = top - tb.Height - _GridView.Height;
-            }
             _GridView.ClearSelection();
         }
 
