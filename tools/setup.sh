@@ -5,7 +5,7 @@ top=$(cd "$(dirname "$0")/.." && pwd)
 SUDO=""; [ "$(id -u)" = 0 ] || SUDO="sudo"
 
 # 1. Debian 包：缺少时才安装，apt-get update 只运行一次
-pkgs="mono-complete xvfb mariadb-server mono-fastcgi-server4 nginx-light"
+pkgs="mono-complete xvfb mariadb-server mono-fastcgi-server4 nginx-light fonts-wqy-microhei"
 missing=""
 for p in $pkgs; do dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"; done
 if [ -n "$missing" ]; then

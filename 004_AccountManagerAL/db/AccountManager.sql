@@ -111,3 +111,16 @@ INSERT IGNORE INTO TDictionary (DictKey, DictKeyPrompt, DictValue, DictValueProm
 -- 第一个操作员(管理员): 登录名 admin, 密码 123 (与新增操作员的默认密码相同)
 INSERT IGNORE INTO TOperator (Id, Name, NamePY, LoginName, LoginPwd, AddTime, LastTime, OperatorId, IsDel)
 VALUES ('00000000-0000-0000-0000-000000000001', '管理员', 'GLY', 'admin', '123', NOW(), NOW(), NULL, 0);
+
+-- 管理员的默认数据(与 data/DefaultData.sql 导入的相同): 账户 现金、银行卡, 以及公共的默认账目类型(不属于任何操作员)
+INSERT IGNORE INTO TAccount (Id, ActName, ActNamePY, Remark, Balance, UseCount, OperatorId, AddTime, LastTime) VALUES
+  ('00000000-0000-0000-0001-000000000001', '现金', 'XJ', NULL, 0, 0, '00000000-0000-0000-0000-000000000001', NOW(), NOW()),
+  ('00000000-0000-0000-0001-000000000002', '银行卡', 'YHK', NULL, 0, 0, '00000000-0000-0000-0000-000000000001', NOW(), NOW());
+INSERT IGNORE INTO TConsumeType (Id, TypeName, TypeNamePY, UseCount, Category, IsPublic, Remark, OperatorId, LastTime, AddTime) VALUES
+  ('00000000-0000-0000-0002-000000000001', '餐饮', 'CY', 0, 2, 1, NULL, NULL, NOW(), NOW()),
+  ('00000000-0000-0000-0002-000000000002', '交通', 'JT', 0, 2, 1, NULL, NULL, NOW(), NOW()),
+  ('00000000-0000-0000-0002-000000000003', '购物', 'GW', 0, 2, 1, NULL, NULL, NOW(), NOW()),
+  ('00000000-0000-0000-0002-000000000004', '工资', 'GZ', 0, 3, 1, NULL, NULL, NOW(), NOW()),
+  ('00000000-0000-0000-0002-000000000005', '其它收入', 'QTSR', 0, 3, 1, NULL, NULL, NOW(), NOW()),
+  ('00000000-0000-0000-0002-000000000006', '转账', 'ZZ', 0, 1, 1, NULL, NULL, NOW(), NOW()),
+  ('00000000-0000-0000-0002-000000000007', '对账', 'DZ', 0, 1, 1, NULL, NULL, NOW(), NOW());

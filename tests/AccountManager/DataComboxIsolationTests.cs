@@ -61,6 +61,14 @@ namespace AccountManagerTests
             dm.ClearAllData();
             Assert.Equal(0, new ALComboxListHelper().GetAccountData("").Rows.Count);
             Assert.DoesNotContain(new ALZhangMuLeiXing().GetConsumeTypeData(null, 1, 1000, out _) ?? new System.Collections.Generic.List<VConsumeType>(), t => t.OperatorId == Op.Id);
+
+            // 另一个操作员导入后清空所有数据，公共的默认账目类型仍在
+            SignIn(NewOperator("b"));
+            dm.ImportDefaultData();
+            dm.ClearAllData();
+            SignIn(Op);
+            var names = new ALComboxListHelper().GetConsumeType("", EnConsumeTypeCategory.None).Rows.Cast<System.Data.DataRow>().Select(r => r["TypeName"].ToString());
+            Assert.Subset(new System.Collections.Generic.HashSet<string>(names), new System.Collections.Generic.HashSet<string> { "餐饮", "交通", "购物", "工资", "其它收入", "转账", "对账" });
         }
 
         [Fact]
