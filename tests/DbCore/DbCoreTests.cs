@@ -92,16 +92,13 @@ namespace Tests.DbCore
         [Fact]
         public void AccountEntitySavedAndReadBack()
         {
-            var csb = new MySqlConnectionStringBuilder(System.Configuration.ConfigurationManager.ConnectionStrings[ConnectionName].ConnectionString) { Database = "SelvaZaTest" };
-            using (var conn = new MySqlConnection(csb.ConnectionString))
-            {
-                conn.Open();
-                new MySqlCommand("DROP TABLE IF EXISTS TAccount; CREATE TABLE TAccount (Id varchar(50) PRIMARY KEY, AccountName varchar(50) NOT NULL, AccountNameCode varchar(50), Balance decimal(18,2) NOT NULL DEFAULT 0, UseCount int NOT NULL DEFAULT 0, Remark varchar(200), IsDel tinyint(1) NOT NULL DEFAULT 0, AddTime datetime NOT NULL, AddUserId varchar(50), AddHost varchar(50), LastTime datetime, LastHost varchar(50), LastUserId varchar(50))", conn).ExecuteNonQuery();
-            }
+            // 008 的表：008_SelvaZaAccountManagerDBModel/db/SelvaZa.AccountManager.sql（tools/setup.sh 载入）
+            var csb = new MySqlConnectionStringBuilder(System.Configuration.ConfigurationManager.ConnectionStrings[ConnectionName].ConnectionString) { Database = "SelvaZa.AccountManager" };
             var db = new DbContext(csb.ConnectionString);
             var acc = new TAccount { AccountName = "现金", Balance = 12.5m, UseCount = 3, IsDel = true, AddTime = new DateTime(2024, 5, 6, 7, 8, 9) };
             db.Insert(acc);
             var back = db.Query(db.CreateQuery<TAccount>().WhereAnd(s => s.Id == acc.Id)).ToList(false).Single();
+            db.Delete<TAccount>(s => s.Id == acc.Id);
             Assert.Equal(("现金", 12.5m, 3, true, new DateTime(2024, 5, 6, 7, 8, 9), (DateTime?)null, (string)null),
                 (back.AccountName, back.Balance, back.UseCount, back.IsDel, back.AddTime, back.LastTime, back.Remark));
         }
