@@ -89,7 +89,8 @@ namespace AutoUpdateService
             else
             {
                 upFileParam = new UpFileParam();
-                upFileParam.WriteFileStream = new FileStream(fileName, FileMode.Create, FileAccess.Write);
+                //不是第一包（流已被清理释放）时打开原文件续写，不清空已写入的包
+                upFileParam.WriteFileStream = new FileStream(fileName, model.StartPosition == 0 ? FileMode.Create : FileMode.OpenOrCreate, FileAccess.Write);
                 upFileParam.WriteFileStream.SetLength(model.FileStreamLength);
                 UploadListDict.Add(fileName, upFileParam);
             }
@@ -108,7 +109,8 @@ namespace AutoUpdateService
         [WebMethod]
         public bool UploadFile(UploadFileModel model)
         {
-            WriteFile(model);
+            //各请求在不同线程上运行：UploadListDict 与其中的流一次只由一个请求使用
+            lock (UploadListDict) WriteFile(model);
             if (model.IsFinish)
             {
                 DBHelper helper = new DBHelper();

@@ -39,7 +39,7 @@ namespace AutoUpdateService
             try
             {
                 if (fs.Length < startPosition + readLength)
-                    readLength = (int)(fs.Length - startPosition);
+                    readLength = (int)System.Math.Max(0, fs.Length - startPosition);
                 //创建一个缓冲区
                 result = new byte[readLength];
                 fs.Position = startPosition;

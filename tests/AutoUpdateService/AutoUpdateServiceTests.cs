@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Threading;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Serialization;
@@ -101,9 +102,9 @@ namespace Tests.AutoUpdateService
         public AutoUpdateServiceTests(SiteFixture site) { _Site = site; }
 
         /// <summary>
-        /// 按发布工具的方式分包上传：每包 packSize 字节，最后一包 IsFinish
+        /// 按发布工具的方式分包上传：每包 packSize 字节，最后一包 IsFinish；两包之间停 pauseMs 毫秒
         /// </summary>
-        private void Upload(string relativePath, byte[] data, int packSize)
+        private void Upload(string relativePath, byte[] data, int packSize, int pauseMs = 0)
         {
             var model = new UploadFileModel
             {
@@ -112,6 +113,7 @@ namespace Tests.AutoUpdateService
             };
             for (int i = 0; i <= model.MaxPackIndex; i++)
             {
+                if (i > 0) Thread.Sleep(pauseMs);
                 model.CurrentPackIndex = i;
                 model.StartPosition = i * packSize;
                 model.IsFinish = i == model.MaxPackIndex;
@@ -151,6 +153,16 @@ namespace Tests.AutoUpdateService
             Assert.True(_Config.Call<bool>("DeleteFile", ("ids", new[] { (int)rec.Id })));
             Assert.False(File.Exists(file));
             Assert.Null(Record());
+        }
+
+        [Fact]
+        public void UploadFile_PauseOver20SecondsBetweenPacks_KeepsEarlierPacks()
+        {
+            // 停顿超过 20 秒，下一包到来时先清理释放了这个文件的流：下一包续写，不清空第一包
+            byte[] data = Bytes(2000, 5);
+            Upload("sub", data, 1000, 21000);
+            try { Assert.Equal(data, File.ReadAllBytes(Path.Combine(_Site.UpdatePath, "sub", _Name))); }
+            finally { _Config.Call<bool>("DeleteFile", ("ids", new[] { (int)Record().Id })); }
         }
 
         [Fact]

@@ -77,7 +77,7 @@ namespace AutoUpdateService.DB
         public bool DeleteFile(params int[] id)
         {
             int re = DaObj.Delete<TFileInfo>(id);
-            return re == 1;
+            return re == id.Length;
         }
     }
 }
