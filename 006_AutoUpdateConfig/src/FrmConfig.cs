@@ -39,8 +39,8 @@ namespace AutoUpdateConfig
         {
             InitializeComponent();
 
-            // Needed because FrmUploadStatus changes controls from worker threads. This static
-            // switch affects every form in the process.
+            // Set for FrmUploadStatus, whose worker threads change its controls through Invoke. This
+            // static switch affects every form in the process.
             Control.CheckForIllegalCrossThreadCalls = false;    //表示C#检查线程是否安全
         }
 
@@ -79,7 +79,7 @@ namespace AutoUpdateConfig
         /// </summary>
         private void tsbtnSelectFiles_Click(object sender, EventArgs e)
         {
-            FrmReleaseFiles frm = new FrmReleaseFiles();
+            using (FrmReleaseFiles frm = new FrmReleaseFiles())
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 List<WebReference.UploadFileModel> fileList = frm.UploadFileList;

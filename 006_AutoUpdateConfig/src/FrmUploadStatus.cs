@@ -48,8 +48,8 @@ namespace AutoUpdateConfig
             // uploading show in both.
             _UploadQueueList = new Queue<WebReference.UploadFileModel>(up.UploadFileList);
 
-            // Lets the thread-pool callback set DialogResult directly; the upload thread's control
-            // changes go through Invoke (AddPromptInfo, SetProgressAdd).
+            // The upload thread's and the thread-pool callback's control changes go through Invoke
+            // (AddPromptInfo, SetProgressAdd, DialogResult).
             Control.CheckForIllegalCrossThreadCalls = false;
         }
 
@@ -84,8 +84,8 @@ namespace AutoUpdateConfig
 
                 // Reaching Maximum means every counted pack has been sent. Setting DialogResult is
                 // what closes the modal form and returns OK to FrmConfig. A file of zero bytes
-                // adds no packs, so a selection of only empty files leaves Maximum at 0 and this
-                // test is never reached.
+                // adds no packs, so a selection of only empty files leaves Maximum at 0: that
+                // form is closed by UploadThreadFun once the queue is empty.
                 if (progressBar1.Value == progressBar1.Maximum)
                 {
                     //提交完了,等待0.2秒,关窗口
@@ -93,7 +93,7 @@ namespace AutoUpdateConfig
                     {
                         // The 0.2 second pause leaves the full bar visible before the form closes.
                         Thread.Sleep(200);
-                        this.DialogResult = DialogResult.OK;
+                        this.Invoke(new Action(() => this.DialogResult = DialogResult.OK));
                     });
                 }
             }
@@ -141,7 +141,7 @@ namespace AutoUpdateConfig
                             //该次上传是该文件的最后一包
                             upModel.IsFinish = true;
                             //文件调用 (方案一)
-                            upModel.FileStream = new byte[lastLength];
+                            upModel.FileStream = new byte[lastLength == 0 ? _BuffLength : lastLength];
                         }
                         else
                         {
@@ -168,7 +168,7 @@ namespace AutoUpdateConfig
                 }
             }
 
-            DialogResult = DialogResult.OK;
+            this.Invoke(new Action(() => DialogResult = DialogResult.OK));
         }
 
         /// <summary>
@@ -189,6 +189,8 @@ namespace AutoUpdateConfig
                     // Only the first caller to find the queue empty sets the flag; any later
                     // caller returns straight away.
                     isClose = true;
+                    //没有要上传的包(所选文件都是空文件),进度条不会走到头,在这里关窗口
+                    if (_UploadCount == 0) this.Invoke(new Action(() => this.DialogResult = DialogResult.OK));
 
                     return;
                 }
@@ -197,6 +199,7 @@ namespace AutoUpdateConfig
 
             int maxPack = 0;//文件的最大包数
             long lastLength = 0;//文件最后一次上传的字节数
+            bool isFail = false;//该文件有一包上传失败
             AddPromptInfo("正在上传文件:{0}", upModel.FileName);
             // Before the Replace below, RelativePath still holds the full local directory. The
             // file is read from there, and only the part after the root directory is sent to the
@@ -262,14 +265,16 @@ namespace AutoUpdateConfig
                     }
                     catch (Exception ex)
                     {
-                        // The error is logged and the loop goes on to the next pack. StartPosition
-                        // is not advanced in that case, so the next pack is read from the position
-                        // of the failed one.
+                        // The error is logged and the file's remaining packs are not sent, so no
+                        // later pack goes out with the wrong data or index. The progress bar then
+                        // stays short of Maximum and the form stays open with the error shown.
                         AddPromptInfo("上传文件:{0} 失败 第 {1} 包,异常原因:\r\n{2}", upModel.FileName, i + 1,ex.Message);
+                        isFail = true;
+                        break;
                     }
                 }
-                // This line is written even if some packs failed.
-                AddPromptInfo("上传文件:{0} 完成", upModel.FileName);
+                // Written only when every pack of the file was sent.
+                if (!isFail) AddPromptInfo("上传文件:{0} 完成", upModel.FileName);
             }
             finally
             {

@@ -119,6 +119,40 @@ namespace Tests.AutoUpdateConfigTests
             });
         }
 
+        /// <summary>
+        /// 显示上传状态窗口，5 秒后仍开着时以 Cancel 关闭；返回窗口的结果与每次上传的包序号
+        /// </summary>
+        private DialogResult ShowUploadStatus(string file, Action<UploadFileModel> upload, List<int> packs)
+        {
+            var up = new UploadParam
+            {
+                BuffLength = 1000, RootPath = _Root,
+                UploadFileFun = m => { packs.Add(m.CurrentPackIndex); upload(m); },
+                UploadFileList = new List<UploadFileModel> { new UploadFileModel { RelativePath = Path.GetDirectoryName(file), FileName = Path.GetFileName(file) } }
+            };
+            using (var frm = new FrmUploadStatus(up))
+            using (var guard = new Timer { Interval = 5000 })
+            {
+                guard.Tick += (s, e) => frm.DialogResult = DialogResult.Cancel;
+                guard.Start();
+                return frm.ShowDialog();
+            }
+        }
+
+        [Fact]
+        public void UploadStatus_FailedPackStopsItsFile_OnlyEmptyFilesCloseWithOK()
+        {
+            // 第一包失败：该文件其余各包不再以错位的数据与序号上传，窗口不以 OK 关闭
+            var packs = new List<int>();
+            Assert.Equal(DialogResult.Cancel, ShowUploadStatus(Write("c.bin", 2500), m => { if (m.CurrentPackIndex == 0) throw new Exception("网络错误"); }, packs));
+            Assert.Equal(new[] { 0 }, packs);
+
+            // 空文件没有要上传的包：窗口仍以 OK 关闭
+            packs.Clear();
+            Assert.Equal(DialogResult.OK, ShowUploadStatus(Write("e.bin", 0), m => { }, packs));
+            Assert.Empty(packs);
+        }
+
         [Fact]
         public void ConfigForm_RefreshShowsServerFiles_DeleteRemovesSelected()
         {
