@@ -9,13 +9,15 @@ CREATE TABLE IF NOT EXISTS TOperator (
   Name        VARCHAR(50)  NULL,
   NamePY      VARCHAR(50)  NULL,
   LoginName   VARCHAR(50)  NULL,
-  LoginPwd    VARCHAR(50)  COLLATE utf8mb4_bin NULL,
+  LoginPwd    VARCHAR(100) COLLATE utf8mb4_bin NULL,
   AddTime     DATETIME     NULL,
   LastTime    DATETIME     NULL,
   OperatorId  VARCHAR(36)  NULL,
   IsDel       TINYINT(1)   NOT NULL DEFAULT 0,
   PRIMARY KEY (Id)
 );
+-- 密码存为 "盐$哈希"(69 个字符): 已有的库也加宽此列
+ALTER TABLE TOperator MODIFY LoginPwd VARCHAR(100) COLLATE utf8mb4_bin NULL;
 
 -- 账户
 CREATE TABLE IF NOT EXISTS TAccount (

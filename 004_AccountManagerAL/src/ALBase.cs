@@ -1,4 +1,5 @@
 using System;
+using System.Security.Cryptography;
 using AccountManager.TableModel.Model;
 using SelvaZa.Framework.DataAccess;
 
@@ -54,6 +55,30 @@ namespace AccountManager.AL
         public DateTime GetNowTime()
         {
             return DateTime.Now;
+        }
+
+        /// <summary>
+        /// 密码哈希: 每个密码一个随机盐, PBKDF2(SHA256) 求哈希, 存为 "盐$哈希"(Base64, 共 69 个字符)
+        /// </summary>
+        public string HashPassword(string pwd)
+        {
+            using (var pbkdf2 = new Rfc2898DeriveBytes(pwd, 16, 100000, HashAlgorithmName.SHA256))
+            {
+                return Convert.ToBase64String(pbkdf2.Salt) + "$" + Convert.ToBase64String(pbkdf2.GetBytes(32));
+            }
+        }
+
+        /// <summary>
+        /// 检查密码与存储的 "盐$哈希" 是否相符
+        /// </summary>
+        public bool CheckPassword(string pwd, string storedPwd)
+        {
+            //旧程序存的明文密码(至多 50 个字符, 没有盐)按明文比较
+            if (storedPwd == null || storedPwd.Length != 69) return pwd != null && pwd == storedPwd;
+            using (var pbkdf2 = new Rfc2898DeriveBytes(pwd, Convert.FromBase64String(storedPwd.Substring(0, 24)), 100000, HashAlgorithmName.SHA256))
+            {
+                return Convert.ToBase64String(pbkdf2.GetBytes(32)) == storedPwd.Substring(25);
+            }
         }
 
         /// <summary>

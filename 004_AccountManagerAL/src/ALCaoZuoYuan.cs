@@ -33,7 +33,7 @@ namespace AccountManager.AL
                 model.LastTime = GetNowTime();
                 model.AddTime = GetNowTime();
                 model.Id = GetGuid();
-                model.LoginPwd = "123";
+                model.LoginPwd = HashPassword("123");
                 model.OperatorId = Runtime.LoginInfo.OperatorId;
 
                 DA.Add(model);

@@ -188,6 +188,12 @@ namespace AccountManager.AL
                     errMsg = "冲账类型错误!";
                     return false;
             }
+            //已冲账的记录不能再冲
+            if (model.IsCancel)
+            {
+                errMsg = "该记录已冲账!";
+                return false;
+            }
 
 
             try
@@ -256,7 +262,7 @@ namespace AccountManager.AL
 
 
         /// <summary>
-        /// 撤销最后一次账目,目前只能撤销收入支出
+        /// 撤销最后一次账目,目前只能撤销收入支出(已冲账的不算)
         /// </summary>
         public bool UndoLastAccount(out string errMsg)
         {
@@ -265,7 +271,7 @@ namespace AccountManager.AL
 
             DateTime now = GetNowTime();
 
-            CommonSearch.Add("AddTime").GreaterThenEqual(now.ToString("yyyy-MM-dd")).And("BalanceTypeId").In(EnBalanceType.ShouRu, EnBalanceType.ZhiChu);
+            CommonSearch.Add("AddTime").GreaterThenEqual(now.ToString("yyyy-MM-dd")).And("BalanceTypeId").In(EnBalanceType.ShouRu, EnBalanceType.ZhiChu).And("IsCancel").Equal(false);
             CommonSearch.OrderByDesc("AddTime");
 
             var list = base.DA.GetListTopCount<TConsume>(1, CommonSearch);
@@ -294,10 +300,10 @@ namespace AccountManager.AL
                 base.DA.TransCommit();
                 return true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 base.DA.TransRollback();
-                errMsg = "操作数据库发生异常,详情请查看日志!";
+                errMsg = "操作数据库发生异常:" + ex.Message;
                 return false;
             }
 

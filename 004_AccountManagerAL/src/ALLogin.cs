@@ -11,10 +11,10 @@ namespace AccountManager.AL
         public bool Login(string loginName,string loginPwd)
         {
             CommonSearch.Clear();
-            CommonSearch.Add("LoginName").Equal(loginName).And("LoginPwd").Equal(loginPwd);
+            CommonSearch.Add("LoginName").Equal(loginName);
             var list = DA.GetList<TOperator>(CommonSearch);
 
-            if (list != null && list.Count == 1)
+            if (list != null && list.Count == 1 && CheckPassword(loginPwd, list[0].LoginPwd))
             {
                 var opModel = list[0];
                 Runtime.LoginInfo.SetLoginInfo(new Runtime.LoginInfoModel()
@@ -77,8 +77,9 @@ namespace AccountManager.AL
             else
             {
                 CommonSearch.Clear();
-                CommonSearch.Add("Id").Equal(Runtime.LoginInfo.OperatorId).And("LoginPwd").Equal(oldPwd);
-                bool haveOper = DA.IsExist<TOperator>(CommonSearch);
+                CommonSearch.Add("Id").Equal(Runtime.LoginInfo.OperatorId);
+                var list = DA.GetList<TOperator>(CommonSearch);
+                bool haveOper = list != null && list.Count == 1 && CheckPassword(oldPwd, list[0].LoginPwd);
 
                 if (!haveOper)
                 {
@@ -90,7 +91,7 @@ namespace AccountManager.AL
                     var model = new TOperator();
                     model.Id = Runtime.LoginInfo.OperatorId;
                     model.LastTime = GetNowTime();
-                    model.LoginPwd = newPwd;
+                    model.LoginPwd = HashPassword(newPwd);
                     DA.Update(model, "LastTime", "LoginPwd");
                     errMsg = null;
 

@@ -65,11 +65,10 @@ namespace AccountManager.AL
                 DA.Add(conObj);
 
                 act.Balance += verifyGap;
-                // UseCount is raised in memory, but only LastTime and Balance are written to the
-                // database.
+                // The reconciliation counts as one use of the account.
                 act.UseCount += 1;
                 act.LastTime=GetNowTime();
-                DA.Update(act, "LastTime", "Balance");
+                DA.Update(act, "LastTime", "Balance", "UseCount");
                 DA.TransCommit();
                 return true;
             }

@@ -134,11 +134,11 @@ namespace AccountManager.AL
                 DA.TransCommit();
                 return true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 DA.TransRollback();
-                // The exception text is not returned to the caller.
-                errMsg = "操作失败,详情请查看日志!";
+                // The exception text is returned to the caller.
+                errMsg = "操作失败:" + ex.Message;
                 return false;
             }
         }

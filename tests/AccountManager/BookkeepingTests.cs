@@ -55,6 +55,9 @@ namespace AccountManagerTests
             Assert.Equal(70m, rev.Balance);
             Assert.False(al.ChongZhang(rev, out err));
             Assert.Equal("冲账类型错误!", err);
+            Assert.False(al.ChongZhang(RowOf(exp1Id), out err));
+            Assert.Equal("该记录已冲账!", err);
+            Assert.Equal(70m, BalanceOf(a));
 
             var edit = new ALZhangHu().DA.GetModel<TConsume>(inc.Id);
             edit.ConsumeName = "edited" + Tag;
@@ -68,6 +71,12 @@ namespace AccountManagerTests
             Assert.True(al.UndoLastAccount(out err), err);
             Assert.Null(RowOf(exp.Id));
             Assert.Equal(100m, BalanceOf(a));
+            // 冲账后的收入不算当日最后一笔: 撤销不再动余额, 原记录与冲账记录都留下
+            Assert.True(al.ChongZhang(RowOf(inc.Id), out err), err);
+            Assert.Equal(0m, BalanceOf(a));
+            Assert.False(al.UndoLastAccount(out err));
+            Assert.Equal(0m, BalanceOf(a));
+            Assert.NotNull(RowOf(inc.Id));
         }
 
         [Fact]

@@ -55,6 +55,10 @@ namespace AccountManagerTests
             Assert.False(al.Login(Op.LoginName, "123"));
             Assert.False(al.Login(Op.LoginName, "ab1"));
             Assert.True(al.Login(Op.LoginName, "Ab1"));
+            // 存的是密码的哈希, 不是明文; 以存储值本身不能登录
+            string stored = al.DA.GetModel<TOperator>(Op.Id).LoginPwd;
+            Assert.NotEqual("Ab1", stored);
+            Assert.False(al.Login(Op.LoginName, stored));
         }
 
         [Fact]
@@ -70,7 +74,11 @@ namespace AccountManagerTests
             var search = al.CreateSearch();
             search.Add("Id").Equal(op.Id);
             var row = Assert.Single(al.GetOperatorList(search));
-            Assert.Equal("123", row.LoginPwd);
+            // 默认密码 123 存为哈希
+            Assert.NotEqual("123", row.LoginPwd);
+            Assert.False(new ALLogin().Login(op.LoginName, row.LoginPwd));
+            Assert.True(new ALLogin().Login(op.LoginName, "123"));
+            SignInAdmin();
             Assert.Equal(adminId, row.OperatorId);
 
             op.Name = "ren" + Tag;
