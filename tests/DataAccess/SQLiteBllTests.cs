@@ -107,5 +107,14 @@ namespace Tests.DataAccess
             // 生成代码后(连接已被释放)仍可操作数据库
             Assert.Equal(5, _Bll.GetRecordCount<DaItem>());
         }
+
+        [Fact]
+        public void DataReader_NullSearchReadsAllRows()
+        {
+            var names = new List<object>();
+            _Bll.ExecDataReader<DaItem>((col, val, isLast) => { if (col == "Name") names.Add(val); }, null);
+            _Bll.GetDataReaderTopCount<DaItem>((col, val, isLast) => { if (col == "Name") names.Add(val); }, 2, null);
+            Assert.Equal("apple,banana,cherry,date,elder,apple,banana", string.Join(",", names));
+        }
     }
 }

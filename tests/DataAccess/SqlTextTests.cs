@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Data.OracleClient;
 using System.Data.SQLite;
@@ -42,7 +43,8 @@ namespace Tests.DataAccess
         {
             const string mssqlTop = "Select Top 2 Id,TagName From DaTag where TagName like @sp1 order by Id asc";
             Assert.Equal(new[] { mssqlTop, mssqlTop,
-                "Select top 2 Id,TagName From (select top 6 ROW_NUMBER() OVER( order by Id asc) r ,Id,TagName from DaTag where TagName like @sp1) T Where T.r> 2*(3-1)" },
+                "Select top 2 Id,TagName From (select top 6 ROW_NUMBER() OVER( order by Id asc) r ,Id,TagName from DaTag where TagName like @sp1"
+                + " order by Id asc ) T Where T.r> 2*(3-1)" },
                 TopAndPages(new BuildSQL_MSSQL(), "@"));
             var mssql = new BuildSQL_MSSQL();
             string notIn;
@@ -61,6 +63,56 @@ namespace Tests.DataAccess
             const string mysqlTop = "Select Id,TagName From DaTag where TagName like ?sp1 order by Id asc limit 2";
             Assert.Equal(new[] { mysqlTop, mysqlTop, "Select Id,TagName From DaTag where TagName like ?sp1 order by Id asc limit 4,2" },
                 TopAndPages(new BuildSQL_MySql(), "?"));
+        }
+
+        private static string Flat(string sql)
+        {
+            return Regex.Replace(sql, @"\s+", " ").Trim();
+        }
+
+        /// <summary>
+        /// 第2页起排序为null或不带前导空格时与第1页一样;SQLServer的NOT IN分页只把开头的WHERE(不分大小写)换成and
+        /// </summary>
+        [Fact]
+        public void Paging_NullOrUnspacedOrderAndUpperCaseWhere()
+        {
+            string sqlite, mysql, oracle, mssqlTop, sqliteNone, mysqlNone, notIn;
+            new BuildSQL_SQLite().GeneratePageSQLTextAndParam<DaTag>(2, 3, 9, " where TagName like @sp1", null, "order by Id asc", out sqlite, null);
+            new BuildSQL_MySql().GeneratePageSQLTextAndParam<DaTag>(2, 3, 9, " where TagName like ?sp1", null, "order by Id asc", out mysql, null);
+            new BuildSQL_Oracle().GeneratePageSQLTextAndParam<DaTag>(2, 3, 9, " where TagName like :sp1", null, "order by Id asc", out oracle, null);
+            new BuildSQL_MSSQL().GenerateTopCountSQLText<DaTag>(2, " where TagName like @sp1", null, "order by Id asc", out mssqlTop, null);
+            new BuildSQL_SQLite().GeneratePageSQLTextAndParam<DaTag>(2, 3, 9, null, null, null, out sqliteNone, null);
+            new BuildSQL_MySql().GeneratePageSQLTextAndParam<DaTag>(2, 3, 9, null, null, null, out mysqlNone, null);
+            new BuildSQL_MSSQL().GeneratePageSQLTextAndParam2<DaTag>(2, 3, 9, " WHERE TagName like @sp1", null, " order by Id asc", out notIn);
+            Assert.Equal(new[] { "Select Id,TagName From DaTag where TagName like @sp1 order by Id asc limit 2 offset 4",
+                "Select Id,TagName From DaTag where TagName like ?sp1 order by Id asc limit 4,2",
+                "Select Id,TagName From (Select t.*, rownum rn From (Select Id,TagName From DaTag where TagName like :sp1 order by Id asc)"
+                + " t where rownum <= 6) where rn > 4",
+                "Select Top 2 Id,TagName From DaTag where TagName like @sp1 order by Id asc",
+                "Select Id,TagName From DaTag limit 2 offset 4", "Select Id,TagName From DaTag limit 4,2",
+                "Select Top 2 Id,TagName From DaTag WHERE Id NOT IN ( SELECT TOP (2*(3-1)) Id FROM DaTag WHERE TagName like @sp1"
+                + " order by Id asc ) and TagName like @sp1 order by Id asc" },
+                new[] { sqlite, mysql, oracle, mssqlTop, sqliteNone, mysqlNone, notIn }.Select(Flat).ToArray());
+        }
+
+        /// <summary>
+        /// 判断存在时主键与字段条件用and连接;修改、删除的条件不带前导空格也与前文分开
+        /// </summary>
+        [Fact]
+        public void ExistUpdateDelete_ConditionsJoined()
+        {
+            var b = (BuildSQL)Member(new AnyBll(DatabaseTypeEnum.MySQL).DALObj, "BuildSQLTextObj");
+            Dictionary<string, object> p = null;
+            string exist, existWhere, update, delete;
+            b.GenerateIsExistSQLText<DaTag>("t1", null, null, null, ref p, out exist);
+            p = new Dictionary<string, object>();
+            b.GenerateIsExistSQLText<DaTag>("t1", "TagName", "x", " where Id like ?sp1", ref p, out existWhere);
+            b.GenerateUpdateSQLTextAndParam(out update, ref p, "where TagName=?sp1", new[] { "TagName" }, new DaTag { Id = "t1", TagName = "y" });
+            b.GenerateDeleteSQLTextAndParam<DaTag>(out delete, ref p, "where TagName=?sp1");
+            Assert.Equal(new[] { "Select Count(1) From DaTag where Id<>?Id_z",
+                "Select Count(1) From DaTag where Id like ?sp1 and Id<>?Id_z and TagName=?TagName_z",
+                "Update DaTag Set TagName=?TagName_0 where TagName=?sp1 ;", "delete from DaTag where TagName=?sp1" },
+                new[] { exist, existWhere, update, delete }.Select(Flat).ToArray());
         }
 
         private static object Member(DalBase dal, string name, params object[] args)

@@ -623,6 +623,10 @@ namespace SelvaZa.Framework.DataAccess.BLL
             }
             SearchHandle<TModel>(ref dbWhereModel);
             DbDataReader reader = null;
+            if (dbWhereModel == null)
+            {
+                dbWhereModel = this.CreateSearch();
+            }
 
             string sqlWhere = null;
             Dictionary<string, object> dbParams = null;
@@ -679,6 +683,10 @@ namespace SelvaZa.Framework.DataAccess.BLL
 
             // As in GetListTopCount, the condition and the ordering are passed separately.
             SearchHandle<TModel>(ref where);
+            if (where == null)
+            {
+                where = this.CreateSearch();
+            }
 
             string sqlWhere = null;
             Dictionary<string, object> dbParams = null;

@@ -344,11 +344,11 @@ namespace SelvaZa.Framework.DataAccess.BuildSQLText
                     }
                     dbParams.Add(fieldParamName, fieldValueDict[updateFields[j]]);
                 }
-                // A supplied where clause is appended to every model's update as is, so it must
-                // carry its own leading "where"; it then replaces the primary-key filter.
+                // A supplied where clause is appended to every model's update after a space, so it
+                // must carry its own "where"; it then replaces the primary-key filter.
                 if (CheckSqlWhere(ref sqlWhere))
                 {
-                    strPlus.AppendLine(sqlWhere);
+                    strPlus.AppendLine(" {0}", sqlWhere);
                 }
                 else
                 {
@@ -418,7 +418,7 @@ namespace SelvaZa.Framework.DataAccess.BuildSQLText
                 // The where clause is used only when no keys are given; keys always win.
                 if (CheckSqlWhere(ref sqlWhere))
                 {
-                    strPlus.AppendLine(sqlWhere);
+                    strPlus.AppendLine(" {0}", sqlWhere);
                 }
                 else
                 {
@@ -475,10 +475,10 @@ namespace SelvaZa.Framework.DataAccess.BuildSQLText
                 // The "_z" suffix keeps these names apart from the indexed "_0", "_1" names used
                 // elsewhere.
                 string fieldParamName = string.Format("{1}{0}_z", pkFieldName, ParamSignStr);
-                // The trailing "and" here expects a fieldName to follow; with none the statement
-                // ends in "and".
-                strPlus.AppendLine("{0}<>{1} and", pkFieldName, fieldParamName);
+                // A fieldName test that follows is joined to this one with "and".
+                strPlus.AppendLine("{0}<>{1}", pkFieldName, fieldParamName);
                 dbParams.Add(fieldParamName, pkeyValue);
+                IsNotNull = true;
             }
             if (!string.IsNullOrEmpty(fieldName))
             {
@@ -634,7 +634,7 @@ namespace SelvaZa.Framework.DataAccess.BuildSQLText
                 {
                     dbParams = null;
                 }
-                strPlus.Append(orderByStr);
+                strPlus.Append(" " + orderByStr);
                 // The ordered rows are numbered by rownum up to the end of the page and the earlier
                 // pages are skipped: 20 per page, page 3 gives rn 41 to 60.
                 sqlText = string.Format("Select {0} From (Select t.*, rownum rn From ({1}) t where rownum <= {2}) where rn > {3}",

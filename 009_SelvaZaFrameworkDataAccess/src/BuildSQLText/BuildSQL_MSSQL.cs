@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using SelvaZa.Framework.Common.Models.SearchModels;
 using SelvaZa.Framework.DataAccess.SearchHelper;
 using SelvaZa.Framework.Common.Models.TableModel;
@@ -44,8 +45,8 @@ namespace SelvaZa.Framework.DataAccess.BuildSQLText
                 tempSB.Append(sqlWhere);
             }
             // AppendLine ends the statement with a newline. orderByStr should be a full "order by
-            // ..." clause or empty.
-            tempSB.AppendLine(orderByStr);
+            // ..." clause or empty; a space keeps it apart from the filter.
+            tempSB.AppendLine(" " + orderByStr);
 
             sqlText = tempSB.ToString();
         }
@@ -103,8 +104,8 @@ namespace SelvaZa.Framework.DataAccess.BuildSQLText
             if (existSqlWhere)
             {
                 // The outer query already has a WHERE for NOT IN, so the caller's filter is joined
-                // with "and". Every lowercase "where" in it is replaced, and only lowercase ones.
-                tempSB.Append(sqlWhere.Replace("where", "and"));
+                // with "and". Only its leading "where", in any case, is replaced.
+                tempSB.Append(Regex.Replace(sqlWhere, @"^\s*where\b", " and", RegexOptions.IgnoreCase));
             }
 
             tempSB.AppendFormat(" {0} ", orderByStr);
@@ -148,13 +149,14 @@ namespace SelvaZa.Framework.DataAccess.BuildSQLText
 
             // The inner query numbers rows in orderByStr order and stops at the end of the wanted
             // page, e.g. top 60 for page 3 of 20. ROW_NUMBER() OVER needs an ORDER BY, so
-            // orderByStr must be a full "order by ..." clause.
+            // orderByStr must be a full "order by ..." clause; it also orders the inner TOP.
             tempSB.AppendFormat("From (select top {0} ROW_NUMBER() OVER({1}) r ,{3} from {2} ", onePageCount * pageNo, orderByStr, tableName,fieldsStr);
             if (existSqlWhere)
             {
                 tempSB.Append(sqlWhere);
                 tempSB.AppendFormat("");
             }
+            tempSB.AppendFormat(" {0} ", orderByStr);
             // Keeps only the rows after the earlier pages. Page 3 of 20 gives r > 40, which is
             // rows 41 to 60.
             tempSB.AppendFormat(") T Where T.r> {0}*({1}-1)", onePageCount, pageNo);

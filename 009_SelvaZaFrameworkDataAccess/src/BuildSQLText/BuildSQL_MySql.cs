@@ -67,9 +67,8 @@ namespace SelvaZa.Framework.DataAccess.BuildSQLText
                 dbParams = null;
             }
 
-            // orderByStr is used as the format string itself. It must contain no braces and must
-            // supply its own leading space.
-            tempSB.AppendFormat(orderByStr);
+            // orderByStr is inserted as is between spaces, as on the first page.
+            tempSB.AppendFormat(" {0} ", orderByStr);
             // MySQL's "limit offset,count" form. With 20 per page, page 3 gives "limit 40,20".
             tempSB.AppendFormat(" limit {0},{1}", onePageCount * (pageNo - 1), onePageCount);
             sqlText = tempSB.ToString();

@@ -68,9 +68,8 @@ namespace SelvaZa.Framework.DataAccess.BuildSQLText
                 dbParams = null;
             }
 
-            // orderByStr is used as the format string itself. It must contain no '{' or '}' and
-            // must supply its own leading space.
-            tempSB.AppendFormat(orderByStr);
+            // orderByStr is inserted as is between spaces, as on the first page.
+            tempSB.AppendFormat(" {0} ", orderByStr);
             // The offset skips the earlier pages. With 20 per page, page 3 gives "limit 20 offset
             // 40".
             tempSB.AppendFormat(" limit {0} offset {1}", onePageCount, onePageCount * (pageNo - 1));
