@@ -35,6 +35,16 @@ namespace Tests.DataAccess
     }
 
     /// <summary>
+    /// DaItem的视图:可空类型的属性
+    /// </summary>
+    public class DaItemNull : ModelBase
+    {
+        public long Id { get; set; }
+        public int? Qty { get; set; }
+        public decimal? Price { get; set; }
+    }
+
+    /// <summary>
     /// 枚举条件按数值查询
     /// </summary>
     public enum DaQty { Four = 4, Six = 6 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using SelvaZa.Framework.Common.Exceptions;
+using SelvaZa.Framework.DataAccess.BLL;
 using SelvaZa.Framework.DataAccess.BuildCodes;
 using Xunit;
 
@@ -209,6 +210,23 @@ namespace Tests.DataAccess
             Assert.Contains("public class Proc_DaItemCount : ProcedureObjBase", procCode);
             Assert.Matches(@"///\s+</summary>\s+public int MinQty", procCode);
             Assert.Matches(@"\[ProcedureOutParam\]\s+public int Total", procCode);
+        }
+
+        private class OleDbCode : BuildCodeOleDb
+        {
+            public OleDbCode(BLLBase bll) : base(bll) { }
+            public string ProcCode(List<ModelProcParam> list) { return GetProcedureModelCode("P", "Gen", list); }
+        }
+
+        [Fact]
+        public void BuildCode_SmallintIsShort()
+        {
+            Exec("drop procedure if exists DaLvl; create procedure DaLvl(in Lvl smallint) begin select Lvl; end");
+            BuildCode bc = _Bll.CreateBuildCode();
+            // smallint是有符号16位整数,与读取器返回的short一致
+            Assert.Contains("public short Lvl", bc.GetProcedureModelCode("DaLvl", "Gen"));
+            var lvl = new List<ModelProcParam> { new ModelProcParam { ParamName = "Lvl", ParamDataType = "smallint", ParamOutType = "IN" } };
+            Assert.Contains("public short Lvl", new OleDbCode(_Bll).ProcCode(lvl));
         }
     }
 }

@@ -106,6 +106,17 @@ namespace Tests.DataAccess
             Assert.Matches(@"\[ModelAttribute\(ColumnName = CNName\)\]\s+public System.String Name", code);
             // 生成代码后(连接已被释放)仍可操作数据库
             Assert.Equal(5, _Bll.GetRecordCount<DaItem>());
+            Assert.Equal(TableTypeEnum.View, new ModelTable { TableType = "view" }.TableTypeEnum);
+        }
+
+        [Fact]
+        public void GetList_NullableProperties()
+        {
+            var s = _Bll.CreateSearch();
+            s.WhereText.Append("create view DaItemNull as select Id, Qty, Price from DaItem");
+            _Bll.ExecuteBySQL(s);
+            var m = _Bll.GetList<DaItemNull>(_Bll.CreateSearch().Add("Id").Equal(2L))[0];
+            Assert.Equal("6|1.5", m.Qty + "|" + m.Price);
         }
     }
 }

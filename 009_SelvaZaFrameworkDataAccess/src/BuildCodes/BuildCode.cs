@@ -95,10 +95,10 @@ namespace SelvaZa.Framework.DataAccess.BuildCodes {
             string strInfoSql = string.Format("select * from {0}", tableName);
 
             DataTable tableDt;
-            // CloseConnection closes the underlying connection when the reader is disposed at the
-            // end of this block.
+            // KeyInfo makes the schema report the key columns; CloseConnection closes the
+            // underlying connection when the reader is disposed at the end of this block.
             using (DbDataReader reader = DALObj.DBHelper.GetDataReader(strInfoSql, CommandType.Text
-                                                , CommandBehavior.CloseConnection)) {
+                                                , CommandBehavior.KeyInfo | CommandBehavior.CloseConnection)) {
                 tableDt = reader.GetSchemaTable();
                 // An empty or missing schema returns null rather than an empty list; callers such
                 // as GetColumnNameList check for null.
@@ -265,9 +265,8 @@ namespace SelvaZa.Framework.DataAccess.BuildCodes {
                 ModelProc tempObj = new ModelProc();
                 tempObj.ProcName = procDt.Rows[i][columnNam].ToString();
                 tempObj.ProcRemark = string.Empty;
-                // ProcType holds the literal text "ROUTINE_TYPE" rather than a value read from the
-                // row.
-                tempObj.ProcType = "ROUTINE_TYPE";
+                // ProcType is the routine type read from the row, e.g. PROCEDURE or FUNCTION.
+                tempObj.ProcType = procDt.Rows[i]["ROUTINE_TYPE"].ToString();
                 retObj.Add(tempObj);
             }
 
@@ -329,7 +328,7 @@ namespace SelvaZa.Framework.DataAccess.BuildCodes {
 
                 // Each constant's name is CN plus the property name, and its value is the raw
                 // column name; the attributes below refer to these constants.
-                fieldListStr.AppendSpaceLine(2, "public const string CN{0} = \"{0}\";", strAttributeName);
+                fieldListStr.AppendSpaceLine(2, "public const string CN{0} = \"{1}\";", strAttributeName, fieldList[i].ColumnName);
                 sbCodeStr.AppendSpaceLine(2, "private {0} {1};", strFieldType, strFieldName);
                 sbCodeStr.AppendSpaceLine(2, "/// <summary>");
                 sbCodeStr.AppendSpaceLine(2, "/// {0}", strFieldRemark);

@@ -32,8 +32,8 @@ namespace SelvaZa.Framework.DataAccess.BuildCodes
                     result = "int";
                     break;
                 case "smallint":
-                    // smallint is mapped to the unsigned type uint.
-                    result = "uint";
+                    // smallint is a signed 16-bit integer, read as short.
+                    result = "short";
                     break;
                 case "bigint":
                     result = "long";

@@ -45,9 +45,9 @@ namespace SelvaZa.Framework.DataAccess.BuildCodes
                 case "integer":
                     dataTypeStr = "int";
                     break;
-                // smallint maps to an unsigned type here, not to short.
+                // smallint is a signed 16-bit integer, read as short.
                 case "smallint":
-                    dataTypeStr = "uint";
+                    dataTypeStr = "short";
                     break;
                 case "bigint":
                     dataTypeStr = "long";

@@ -19,10 +19,9 @@ namespace SelvaZa.Framework.DataAccess.BuildCodes {
                 case "integer":
                     dataType = "int";
                     break;
-                // smallint maps to uint while tinyint maps to int; changing either changes the
-                // types of generated property types.
+                // smallint is a signed 16-bit integer, read as short; tinyint maps to int.
                 case "smallint":
-                    dataType = "uint";
+                    dataType = "short";
                     break;
                 case "bigint":
                     dataType = "long";

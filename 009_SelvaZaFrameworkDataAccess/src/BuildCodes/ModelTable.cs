@@ -47,7 +47,7 @@ namespace SelvaZa.Framework.DataAccess.BuildCodes
             {
                 if (enumStr.Equals(names[i], StringComparison.CurrentCultureIgnoreCase))
                 {
-                    return (T)Enum.Parse(typeof(T), enumStr);
+                    return (T)Enum.Parse(typeof(T), names[i]);
                 }
             }
 

@@ -688,7 +688,8 @@ namespace SelvaZa.Framework.DataAccess.DAL
                                     // Guid columns may come back as strings or another type, and
                                     // Convert.ChangeType cannot make a Guid, so they are parsed
                                     // from text.
-                                    colFieldType = pi.PropertyType.Name.ToUpper();
+                                    Type propType = Nullable.GetUnderlyingType(pi.PropertyType) ?? pi.PropertyType;
+                                    colFieldType = propType.Name.ToUpper();
                                     switch (colFieldType)
                                     {
                                         case "GUID":
@@ -697,10 +698,9 @@ namespace SelvaZa.Framework.DataAccess.DAL
 
                                             break;
                                         default:
-                                            // Convert.ChangeType throws when a value cannot become
-                                            // the property type, for example a nullable property
-                                            // or bad text.
-                                            oValue = Convert.ChangeType(oValue, pi.PropertyType);
+                                            // A nullable property takes its underlying type;
+                                            // Convert.ChangeType throws on bad text.
+                                            oValue = Convert.ChangeType(oValue, propType);
                                             break;
                                     }
                                 }

@@ -42,9 +42,9 @@ namespace SelvaZa.Framework.DataAccess.DAL
                 // shares it.
                 if (this._DBHelper == null)
                 {
-                    if (string.IsNullOrEmpty(this._ConnectString)) { ConfigFactory.GetMainConnStr(); }
-                    // A null or empty connection string here throws FrameworkException. The
-                    // parameterless constructor leaves it unset.
+                    if (string.IsNullOrEmpty(this._ConnectString)) { this._ConnectString = ConfigFactory.GetMainConnStr(); }
+                    // A null or empty connection string here, with no main connection string to
+                    // fall back on, throws FrameworkException.
                     if (string.IsNullOrEmpty(this._ConnectString))
                     {
                         string stringFormat = string.Format("在创建Dal对象时,未正确赋值连接字符串!");
