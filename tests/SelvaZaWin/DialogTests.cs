@@ -138,10 +138,12 @@ namespace Tests.SelvaZaWin
             }, Ui.Ok);
             Assert.True(DB.QueryExist<Sys_GridColumn>(s => s.FormName == Owner && s.ColumnTitle == "宽度" && s.ColumnWidth == 80));
 
+            // 删除选中的行：同一表格中序号相同的另一列留下
+            Column(Owner, 1, "TestSame");
             Ui.SelectRow(dgv, "ColumnName", "TestWidth");
             Ui.Modal(() => Click(frm, "tsBtnDel"), Ui.Yes, Ui.Ok);
             Assert.False(DB.QueryExist<Sys_GridColumn>(s => s.ColumnName == "TestWidth"));
-            Assert.Equal(new[] { "TestCode" }, Ui.Values(dgv, "ColumnName"));
+            Assert.Equal(new[] { "TestCode", "TestSame" }, Ui.Values(dgv, "ColumnName"));
             frm.Close();
             owner.Close();
         }
@@ -183,11 +185,19 @@ namespace Tests.SelvaZaWin
             Assert.Equal((role.Id, Node("分类一").Id, 0), (Node("子类").RoleId, Node("子类").PId, Node("子类").OrderNo));
 
             TreeNode child = tv.Nodes.Find(Node("子类").Id, true)[0], target = tv.Nodes.Find(Node("分类二").Id, true)[0];
-            Point at = tv.PointToScreen(new Point(target.Bounds.X + 5, target.Bounds.Y + 5));
-            var drop = new DragEventArgs(new DataObject(child), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move);
-            Ui.Modal(() => typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tv, new object[] { drop }), Ui.Ok);
+            void Drop(TreeNode moved)
+            {
+                Point at = tv.PointToScreen(new Point(target.Bounds.X + 5, target.Bounds.Y + 5));
+                var drop = new DragEventArgs(new DataObject(moved), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move);
+                Ui.Modal(() => typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tv, new object[] { drop }), Ui.Ok);
+            }
+            Drop(child);
             Assert.Equal(Node("分类二").Id, Node("子类").PId);
             Assert.Same(target, child.Parent);
+            // 工具栏节点不能拖动
+            TreeNode toolNode = tv.Nodes["ToolBarNodeName"];
+            Drop(toolNode);
+            Assert.Null(toolNode.Parent);
 
             // 菜单项目：在“分类二”下选菜单新增，再删除
             tv.SelectedNode = target;
@@ -201,6 +211,15 @@ namespace Tests.SelvaZaWin
             Assert.Equal((Node("分类二").Id, MenuId, "FrmTest", true, true), (item.PId, item.MenuId, item.MenuName, item.IsMenu, item.IsModalForm));
             var dgvRoleMenu = Ui.Get<GridView>(frm, "dgvRoleMenu");
             Assert.Equal(new[] { "测试菜单" }, Ui.Values(dgvRoleMenu, "MenuCaption"));
+            // 选中菜单项目时新增到它所在的分类
+            tv.SetSelectedNode(item.Id, true);
+            Ui.Modal(() => frm.tsBtnRoleMneuAdd.PerformClick(), f => { Assert.Equal("分类二", Ui.Text(f, "txtPCaption")); Ui.Press("取消")(f); });
+            // 右键的节点先被选中，节点菜单作用于它：删除“分类一”
+            typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(tv, new object[] { new TreeNodeMouseClickEventArgs(tv.Nodes.Find(Node("分类一").Id, true)[0], MouseButtons.Right, 1, 0, 0) });
+            Ui.Modal(() => Ui.Get<ToolStripMenuItem>(frm, "tsMenuTreeDel").PerformClick(), Ui.Yes, Ui.Ok);
+            Assert.False(DB.QueryExist<Sys_Role_Menu>(s => s.MenuCaption == "分类一"));
+            tv.SetSelectedNode(Node("分类二").Id, true);
             Ui.SelectRow(dgvRoleMenu, "MenuCaption", "测试菜单");
             Ui.Modal(() => frm.tsBtnRoleMenuDel.PerformClick(), Ui.Yes, Ui.Ok);
             Assert.False(DB.QueryExist<Sys_Role_Menu>(s => s.MenuId == MenuId));

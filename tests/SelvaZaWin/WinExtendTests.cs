@@ -98,6 +98,12 @@ namespace Tests.SelvaZaWin
             // 只有一行匹配时直接选中，不显示表格
             Ui.TypeEnter(txt, "ban");
             Assert.Equal(("banana", "2", false), (txt.Text, txt.ValueItem, gv.Visible));
+
+            // 清空绑定：表格离开窗体，输入框的按键不再经过它
+            cg.Clear();
+            Assert.DoesNotContain(gv, frm.Controls.Cast<Control>());
+            Ui.Key(txt, Keys.X, 'x');
+            Ui.Key(txt, Keys.Escape, (char)27);
             frm.Close();
         }
 
@@ -141,6 +147,19 @@ namespace Tests.SelvaZaWin
             eName.ValueItem = null;
             dcm.GetObjectByControl(back);
             Assert.Equal(-1, back.Code);
+
+            // 表中没有的列、字典中没有的成员（如别的窗体复制来的数据）被跳过
+            var dtCode = new DataTable();
+            dtCode.Columns.Add("Code", typeof(int));
+            DataRow drCode = dtCode.Rows.Add(3);
+            dcm.SetDataRowToControl(drCode);
+            Assert.Equal(3, eName.ValueItem);
+            eName.Text = "赵六";
+            eName.ValueItem = 6;
+            dcm.GetDataRowByControl(ref drCode);
+            Assert.Equal(6, drCode["Code"]);
+            dcm.SetControlByDictionary(new Dictionary<string, object> { ["Remark"] = "贴" });
+            Assert.Equal(("赵六", 6, "贴"), (eName.Text, eName.ValueItem, eRemark.Text));
         }
 
         [Fact]
@@ -177,10 +196,12 @@ namespace Tests.SelvaZaWin
 
             var visited = new List<string>();
             Assert.False(tv.LoopTreeNode(n => { visited.Add(n.Name); return false; }));
-            Assert.Equal(new[] { "11", "111", "21" }, visited);
+            Assert.Equal(new[] { "1", "11", "111", "2", "21" }, visited);
             TreeNode found = null;
             Assert.True(tv.LoopTreeNode(n => (found = n).Name == "111"));
             Assert.Same(deep, found);
+            Assert.True(tv.LoopTreeNode(n => (found = n).Name == "2"));
+            Assert.Same(tv.Nodes["2"], found);
         }
     }
 }

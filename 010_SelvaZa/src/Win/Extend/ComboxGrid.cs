@@ -408,7 +408,17 @@ namespace SelvaZa.Win.Extend
         /// </summary>
         public void Clear()
         {
-            // The boxes keep their handlers. A new InitArgs call creates a fresh grid.
+            // The boxes lose their handlers and the grid leaves the form. A new InitArgs call creates a fresh grid.
+            foreach (EditText txtBox in CGArgDict.Keys)
+            {
+                txtBox.Enter -= TxtBox_Enter;
+                txtBox.KeyPress -= TxtBox_KeyPress;
+                txtBox.KeyUp -= TxtBox_KeyUp;
+                txtBox.TextChanged -= TxtBox_TextChanged;
+                txtBox.Leave -= TxtBox_Leave;
+                txtBox.LocationChanged -= TxtBox_LocationChanged;
+            }
+            _gvw?.Dispose();
             _gvw = null;//清空GridView
             CGArgDict.Clear();//清空字典
         }

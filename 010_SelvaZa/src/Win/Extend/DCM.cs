@@ -117,11 +117,11 @@ namespace SelvaZa.Win.Extend
                     //表中包含显示列或者包含值列
                     if (defDt.Columns.Contains(item.Value.DisplayMember) || defDt.Columns.Contains(item.Value.ValueMember))
                     {
-                        if (!StringHelper.IsEmpty(item.Value.DisplayMember) && item.Key.IsDisplayChanged)
+                        if (defDt.Columns.Contains(item.Value.DisplayMember) && item.Key.IsDisplayChanged)
                         {
                             dr[item.Value.DisplayMember] = item.Key.DisplayItem;
                         }
-                        if (!StringHelper.IsEmpty(item.Value.ValueMember) && item.Key.IsValueChanged)
+                        if (defDt.Columns.Contains(item.Value.ValueMember) && item.Key.IsValueChanged)
                         {
                             dr[item.Value.ValueMember] = item.Key.ValueItem;
                         }
@@ -139,15 +139,15 @@ namespace SelvaZa.Win.Extend
             {
                 if (item.Value.IsUse)
                 {
-                    if (!StringHelper.IsEmpty(item.Value.DisplayMember))
+                    if (dr.Table.Columns.Contains(item.Value.DisplayMember))
                     {
-                        // Null and DBNull leave the control unchanged instead of clearing it. A
-                        // member name missing from the table throws.
+                        // Null and DBNull leave the control unchanged instead of clearing it, as
+                        // does a member name missing from the table.
                         object value = dr[item.Value.DisplayMember];
                         if (value != null && value != DBNull.Value)
                             item.Key.DisplayItem = value;
                     }
-                    if (!StringHelper.IsEmpty(item.Value.ValueMember))
+                    if (dr.Table.Columns.Contains(item.Value.ValueMember))
                     {
                         object value = dr[item.Value.ValueMember];
                         if (value != null && value != DBNull.Value)
@@ -180,18 +180,18 @@ namespace SelvaZa.Win.Extend
         }
         public void SetControlByDictionary(Dictionary<string, object> dict)
         {
-            // Every mapped member name must be a key in dict, or the lookup throws. Unlike the
-            // DataRow path, null values are written through.
+            // Members missing from dict leave their controls unchanged. Unlike the DataRow path,
+            // null values are written through.
             if (dict == null) return;
             foreach (var item in ControlDict)
             {
                 if (ControlDict[item.Key].IsUse)
                 {
-                    if (!StringHelper.IsEmpty(item.Value.ValueMember))
+                    if (!StringHelper.IsEmpty(item.Value.ValueMember) && dict.ContainsKey(item.Value.ValueMember))
                     {
                         item.Key.ValueItem = dict[item.Value.ValueMember];
                     }
-                    if (!StringHelper.IsEmpty(item.Value.DisplayMember))
+                    if (!StringHelper.IsEmpty(item.Value.DisplayMember) && dict.ContainsKey(item.Value.DisplayMember))
                     {
                         item.Key.DisplayItem = dict[item.Value.DisplayMember];
                     }

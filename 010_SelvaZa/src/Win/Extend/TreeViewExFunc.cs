@@ -14,8 +14,9 @@ namespace SelvaZa.Win.Extend
             //顶下往上循环
             foreach (var item in tv.Nodes)
             {
-                // The top-level nodes themselves are never passed to the callback, only their
-                // descendants. The walk stops at the first true.
+                // Each top-level node is tested before its descendants. The walk stops at the
+                // first true.
+                if (FindHandle != null && FindHandle((TreeNode)item)) return true;
                 if (LoopTreeNode((TreeNode)item, FindHandle)) return true;
             }
             return false;

@@ -113,10 +113,9 @@ namespace SelvaZa.Win.ExtendGridView
 
         public ApiResult Del(Sys_GridColumn model)
         {
-            // Rows are matched by form, grid and column index, not by Id, and success needs
-            // exactly one deleted row; duplicate indexes delete every match and still report
-            // failure.
-            if (DB.Delete<Sys_GridColumn>(s => s.FormName == model.FormName && s.DgvName == model.DgvName && s.ColumnIndex == model.ColumnIndex).RowCount == 1)
+            // The row is matched by its Id, so another column with the same index stays; success
+            // needs exactly one deleted row.
+            if (DB.Delete<Sys_GridColumn>(s => s.Id == model.Id).RowCount == 1)
                 return ApiResult.RetOK("删除成功");
             return ApiResult.RetErr("删除失败");
         }

@@ -137,6 +137,8 @@ namespace SelvaZa.Win.MenuRole
             tvRoleMenu.AllowDropNode = true;
             tvRoleMenu.DropNodeBefore += TvRoleMenu_DropNodeBefore;
             tvRoleMenu.AfterSelect += TvRoleMenu_AfterSelect;
+            // The node menu acts on the selected node, so a right click first selects the node it opens on.
+            tvRoleMenu.NodeMouseClick += (s, e) => { if (e.Button == MouseButtons.Right) tvRoleMenu.SelectedNode = e.Node; };
         }
 
         private void TvRoleMenu_AfterSelect(object sender, TreeViewEventArgs e)
@@ -328,6 +330,11 @@ namespace SelvaZa.Win.MenuRole
             {
                 this.ShowMessage("不能拖到工具栏"); return false;
             }
+            // The toolbar node has no Sys_Role_Menu in its Tag, so it cannot be moved.
+            if (moveNode.Name == _ToolBarNodeName)
+            {
+                this.ShowMessage("不能拖动工具栏"); return false;
+            }
             var tag = moveNode.Tag as DBModel.Sys_Role_Menu;
             // The moved node goes after the target's existing children. For example, a target with
             // 3 children gives OrderNo 3. The parent is the target's Name, which holds the record
@@ -375,6 +382,8 @@ namespace SelvaZa.Win.MenuRole
         private void tsRoleMneuAdd_Click(object sender, EventArgs e)
         {
             var selTree = tvRoleMenu.SelectedNode;
+            // A selected menu leaf stands for the category that holds it.
+            if ((selTree?.Tag as DBModel.Sys_Role_Menu)?.IsMenu == true) selTree = selTree.Parent;
             if (selTree == null)
             {
                 this.ShowMessage("请选择一个菜单分类"); return;
@@ -473,7 +482,8 @@ namespace SelvaZa.Win.MenuRole
 
         private void tsBtnSearch_Click(object sender, EventArgs e)
         {
-            RefrashRoleMenuData();
+            // With the toolbar node selected the search filters the toolbar entries.
+            RefrashRoleMenuData(tvRoleMenu.SelectedNode?.Name == _ToolBarNodeName);
         }
 
         private void tsBtnExit_Click(object sender, EventArgs e)
